@@ -166,7 +166,7 @@ public class BallManager : MonoBehaviour {
         if (Input.GetMouseButtonDown(0) && TipManager.GameManager.isFirstEnterGame) {
             Analytics.Instance.Send("Process_1:FirstTouch");
         }
-        if (TipManager.GameManager.CurGameState == GameState.Run) {
+        if (TipManager.GameManager.CurGameState == GameState.Game) {
             if (IsAddForce) {
                 deadHintTimer += Time.deltaTime;
                 if (deadHintTimer >= 0.5f) {
@@ -247,7 +247,7 @@ public class BallManager : MonoBehaviour {
                         isOpen = false;
                     }
 
-                    if (TipManager.UIManager.pe != PE.Empty && !TipManager.BottleManager.isInReward) {
+                    if (TipManager.UIManager.pe != RewardType.None && !TipManager.BottleManager.isInReward) {
 
                         TipManager.BottleManager.FaceDotween(FaceState.NOMAL);
                         TipManager.BallManager.isStart = false;
@@ -541,7 +541,7 @@ public class BallManager : MonoBehaviour {
         StartCoroutine(BallStayEffectController());
         Grade g = TipManager.GameManager.config.FindGradeById(TipManager.GameManager.grade);
         for (int i = 0; i < g.ballList.Count; i++) {
-            if (g.ballList[i].type == BallType.Primary) {
+            if (g.ballList[i].type == BallType.Ball) {
                 return g.ballList[i].transfrom;
             }
         }
@@ -550,7 +550,7 @@ public class BallManager : MonoBehaviour {
     public Vector3 BallPosCon01() {
         Grade g = TipManager.GameManager.config.FindGradeById(TipManager.GameManager.grade);
         for (int i = 0; i < g.ballList.Count; i++) {
-            if (g.ballList[i].type == BallType.Primary) {
+            if (g.ballList[i].type == BallType.Ball) {
                 return g.ballList[i].transfrom;
             }
         }
@@ -575,7 +575,7 @@ public class BallManager : MonoBehaviour {
     public bool isInDefaultPos_Ball() {
         Grade g = TipManager.GameManager.config.FindGradeById(TipManager.GameManager.grade);
         for (int i = 0; i < g.ballList.Count; i++) {
-            if (g.ballList[i].type == BallType.Primary) {
+            if (g.ballList[i].type == BallType.Ball) {
                 return g.ballList[i].transfrom == Ball.transform.localPosition;
             }
         }

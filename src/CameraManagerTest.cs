@@ -246,7 +246,7 @@ public class CameraManagerTest : MonoBehaviour
 
     private void Update()
     {
-        if (TipManager.GameManager.CurGameState == GameState.OnGame)
+        if (TipManager.GameManager.CurGameState == GameState.Game)
         {
             // The camera rises whenever the ball is above m_UpperPoint minus DIS. For example,
             // with DIS 4.8 and m_UpperPoint 0.5, it rises once ball y is above -4.3.

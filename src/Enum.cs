@@ -79,6 +79,7 @@ public enum GameMode
     BAT,        //投篮
     SIX_LOCK,    //6小
     SELECT_GO,   //选关进来的
+    Test,        //测试
 }
 
 /// <summary>
@@ -108,7 +109,8 @@ public enum GoodType
     Skin, //皮肤
     Other, //其他
     BackGround, //背景
-    Prop //道具
+    Prop, //道具
+    Speed //加速
 }
 
 /// <summary>

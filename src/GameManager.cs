@@ -292,7 +292,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetInt("Year", System.DateTime.Now.Year);
             PlayerPrefs.SetInt("GuideOne", 0);
             PlayerPrefs.SetInt("GuideTwo", 0);
-            PlayerPrefs.SetInt("DayValue", -1);
+            PlayerPrefs.SetInt("DayVale", -1);
             PlayerPrefs.SetInt(" LookRewardVideo", 0);
             isFirstEnterGame = true;
 

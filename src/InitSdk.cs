@@ -654,3 +654,10 @@ public class StoreShopInfo
     }
 
 }
+/// <summary>
+/// 广告类型 0-插屏 1-视频
+/// </summary>
+public class AdsType
+{
+    public const int Video = 1;
+}

@@ -17,7 +17,7 @@ public class PauseManager : MonoBehaviour
     
 	private void Update ()
 	{
-        if (Input.GetKeyDown(KeyCode.Escape) && TipManager.GameManager.CurGameState == GameState.Play)
+        if (Input.GetKeyDown(KeyCode.Escape) && TipManager.GameManager.CurGameState == GameState.Game)
         {
             int UIManager_gameCount = TipManager.UIManager.PlayerPlayGameCount;
             if (UIManager_gameCount % 2 == 0)
@@ -29,7 +29,7 @@ public class PauseManager : MonoBehaviour
                 Analytics.Instance.Send("ContinuousPlay:OneGame:" + (UIManager_gameCount * 2 - 1));
             }
         }
-        if (Input.GetKeyDown(KeyCode.Home) && TipManager.GameManager.CurGameState == GameState.Play)
+        if (Input.GetKeyDown(KeyCode.Home) && TipManager.GameManager.CurGameState == GameState.Game)
         {
             int UIManager_gameCount = TipManager.UIManager.PlayerPlayGameCount;
             if (UIManager_gameCount % 2 == 0)

@@ -167,7 +167,7 @@ public class TouchManager : MonoBehaviour
     private void OnGUI()
     {
         //只有游戏运行过程中进行手势检测
-        if (TipManager.GameManager.CurGameState == GameState.INGAME)
+        if (TipManager.GameManager.CurGameState == GameState.Game)
         {
             // Gestures are read only while the game state is INGAME and the ball manager has both
             // isOpen and isMayTouch set.

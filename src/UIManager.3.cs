@@ -275,7 +275,7 @@ public partial class UIManager : MonoBehaviour
             }
             // Each shop opener sets one of these flags, so the back button returns to the panel
             // the shop was opened from.
-            StartCoroutine(WaitForTime(4));
+            StartCoroutine(WaitForTime(4, 0.5f));
         }
         else if (isGlodClickShop)
         {
@@ -392,7 +392,7 @@ public partial class UIManager : MonoBehaviour
         }
         AphlaChangeForGuide();
         StartCoroutine(BackTOMain(0.5f, 10));
-        StartCoroutine(WaitForTime(5));
+        StartCoroutine(WaitForTime(5, 0.5f));
     }
 
 
@@ -630,7 +630,7 @@ public partial class UIManager : MonoBehaviour
         ReliveProbabilityStarImage.transform.DOMove(Hp.transform.position, 1.2f).SetEase(Ease.OutBack).OnComplete(delegate
         {
             Hp.transform.Find("eff").gameObject.SetActive(true);
-            StartCoroutine(WaitForEffect());
+            StartCoroutine(WaitForEffect(0.5f, true));
             IsStartRewardProbability = false;
             IsEndRewardProbability = true;
             ReliveProbabilityPanel.SetActive(false);

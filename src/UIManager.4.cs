@@ -425,7 +425,7 @@ public partial class UIManager : MonoBehaviour
         // The flag is set before the state check, so it stays set even when the press is ignored
         // outside the Play state.
         isUseBombController = true;
-        if (TipManager.GameManager.CurGameState == GameState.Play)
+        if (TipManager.GameManager.CurGameState == GameState.Game)
         {
             StartCoroutine(OnClikBombBtn_E());
         }

@@ -230,7 +230,7 @@ public partial class UIManager : MonoBehaviour
                 MainPanel.transform.Find("Logo").GetComponent<DOTweenAnimation>().DORestart(false);
                 TipManager.BallManager.Ball.GetComponent<DOTweenAnimation>().DOPlay();
                  TipManager.GameManager.ReturnMainPanel();
-                if (TipManager.GameManager.gMode == GameMode.NOMAL)
+                if (TipManager.GameManager.gMode == GameMode.Nomal)
                 {
                     PlayBtnAnim.DORestart(false);
                     SelectMapBtn_Anim.DORestart(false);
@@ -267,7 +267,7 @@ public partial class UIManager : MonoBehaviour
                 // panel.
                 StartAnim(0.0f, 1);
                 MainPanel.SetActive(true);
-                if (TipManager.GameManager.gMode == GameMode.NOMAL)
+                if (TipManager.GameManager.gMode == GameMode.Nomal)
                 {
                     PlayBtnAnim.DORestart(false);
                     SelectMapBtn_Anim.DORestart(false);
@@ -361,7 +361,7 @@ public partial class UIManager : MonoBehaviour
         }
     }
 
-    public void UpdateUiInfo(UIState state,int num, string pe)  //更改UI世界
+    public void UpdateUiInfo(UIState state,int num, string pe = "")  //更改UI世界
     {
         switch (state)
         {

@@ -350,7 +350,7 @@ public partial class UIManager : MonoBehaviour
             hp_logo.gameObject.SetActive(true);
             hp_logo.GetComponent<Image>().color = new Color(255, 255, 255, 255);
         }
-        if (TipManager.GameManager.gMode == GameMode.CLASSIC)
+        if (TipManager.GameManager.gMode == GameMode.Nomal)
         {
 
             Bomb.SetActive(false);
