@@ -2,6 +2,7 @@
 // manager that registers itself with TipManager or in a static instance, as the scene would hold
 // them, then runs the player loop for the frames given on the command line (default 180, three
 // seconds of game time) and exits.
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -10,6 +11,8 @@ public static class Program
     public static void Main(string[] args)
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : 180;
+        // Unity packs the Android plugin into the app; here its stand-in is loaded for AndroidJavaClass to find.
+        Assembly.Load("AdPlugIn");
 
         GameObject camera = new GameObject("Main Camera");
         camera.tag = "MainCamera";
