@@ -49,6 +49,7 @@ public class CameraManagerTest : MonoBehaviour
     private void Awake()
     {
         Init();
+        CheckRatio(Screen.width, Screen.height);
         // s_Instance is only set after Init, so other scripts should not read it earlier in the
         // same Awake pass.
         s_Instance = this;
