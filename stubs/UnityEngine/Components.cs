@@ -117,7 +117,7 @@ namespace UnityEngine
 
         public Ray ScreenPointToRay(Vector3 position)
         {
-            return new Ray(transform.position, new Vector3(0, 0, 1));
+            return new Ray();
         }
 
         /// <summary>Nothing is projected: the point is returned as it is.</summary>

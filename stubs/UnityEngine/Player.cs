@@ -138,7 +138,7 @@ namespace UnityEngine
         {
             foreach (Component c in go.components.ToArray())
             {
-                if (c is MonoBehaviour script)
+                if (c is MonoBehaviour script && !script.destroyed)
                 {
                     if (active) Wake(script);
                     else Sleep(script);
