@@ -477,7 +477,7 @@ public class BallManager : MonoBehaviour {
             }
             Vector2 dir = (v0).normalized * f;
             Vector2 f_temp = new Vector2(int.Parse(Math.Round(dir.x) + string.Empty), int.Parse(Math.Round(dir.y) + string.Empty));
-            rigidbody.AddForce(-f_temp, ForceMode.VelocityChange);
+            CloneBall[i].GetComponent<Rigidbody>().AddForce(-f_temp, ForceMode.VelocityChange);
         }
     }
 

@@ -505,9 +505,9 @@ public class GameManager : MonoBehaviour
             Map = PlayerPrefs.GetInt("Map");
             grade = PlayerPrefs.GetInt("Grade");
             hp_count = PlayerPrefs.GetInt("SaveHP");
-            // Grades above 7 belong to the even (second) half of the chapter, so the pair ID is
+            // Grades from 7 on belong to the even (second) half of the chapter, so the pair ID is
             // Map*2; otherwise it is the odd ID Map*2-1, the inverse of the mapping above.
-            if (grade > 7)
+            if (grade >= 7)
             {
                 ChallangeModeCon._instance.SixId = Map * 2;
             }
@@ -689,7 +689,7 @@ public class GameManager : MonoBehaviour
             LOAD.Page = Map;
             LOAD.grade = grade;
         }
-        else if (grade > LOAD.grade)
+        else if (Map == LOAD.Page && grade > LOAD.grade)
         {
             LOAD.grade = grade;
         }
@@ -1192,7 +1192,7 @@ public class GameManager : MonoBehaviour
                     LOAD.Page = Map;
                     LOAD.grade = grade;
                 }
-                else if (grade > LOAD.grade)
+                else if (Map == LOAD.Page && grade > LOAD.grade)
                 {
                     LOAD.grade = grade;
                 }

@@ -408,9 +408,8 @@ public partial class UIManager : MonoBehaviour
         IsEndRewardProbability = false;
         float fillRatio;
         // InitReliveProbability is read as a percentage and divided by 100, so 50 gives a fill of
-        // 0.5. If that field is an integer type this is integer division, and any value below 100
-        // truncates to 0.
-        fillRatio = TipManager.GameManager.LOAD.InitReliveProbability / 100;
+        // 0.5.
+        fillRatio = TipManager.GameManager.LOAD.InitReliveProbability / 100f;
         ReliveProbabilityImage.fillAmount = fillRatio;
         ReliveProbabilityText.text = TipManager.GameManager.LOAD.InitReliveProbability.ToString() + "%";
         isReliveProbability = true;

@@ -422,9 +422,6 @@ public partial class UIManager : MonoBehaviour
     //////////////bomb,点击炸弹,生成一个底从上掉下来
     public void OnClikBombBtn()
     {
-        // The flag is set before the state check, so it stays set even when the press is ignored
-        // outside the Play state.
-        isUseBombController = true;
         if (TipManager.GameManager.CurGameState == GameState.Game)
         {
             StartCoroutine(OnClikBombBtn_E());
@@ -446,6 +443,7 @@ public partial class UIManager : MonoBehaviour
         // before any visuals run.
         if (TipManager.GameManager.UseProp())
         {
+            isUseBombController = true;
             PlayerPrefs.SetInt("isShowBombHint1", 1);
             TipManager.GameManager.hideBoomHandImg();
             Shop.transform.Find("Prop/BG_2/Skin/Bomb/Possess/Text").GetComponent<Text>().text = TipManager.GameManager.LOAD.bomb_count.ToString();

@@ -571,6 +571,7 @@ public partial class UIManager : MonoBehaviour
         // false.
         IsClickLookTrippleCoinButton = true;
         keyValue = TipManager.GameManager.score;
+        isSucessEndPanel = true;
 
         // GuideTwo == 0 means the guide is unfinished. In that case coins are credited directly
         // instead of the fly-and-count animation.
@@ -599,8 +600,6 @@ public partial class UIManager : MonoBehaviour
         }
 
         PlayerPrefs.SetInt("isNeedRemanberLevel", 0);
-
-        isSucessEndPanel = true;
 
         if (Application.systemLanguage == SystemLanguage.Chinese ||
             Application.systemLanguage == SystemLanguage.ChineseSimplified ||

@@ -88,8 +88,7 @@ public partial class UIManager : MonoBehaviour
             {
                 EndPanel.transform.Find("Text").GetComponent<Text>().text = "challenge completed";
                 EndPanel.transform.Find("Restart_1/Text").GetComponent<Text>().text = "next";
-                // The guide button gets the Chinese label in both language branches.
-                GuidePanelRestartButton.transform.Find("Text").GetComponent<Text>().text = "下一关";
+                GuidePanelRestartButton.transform.Find("Text").GetComponent<Text>().text = "next";
                 if (EndPanel.transform.Find("Panel").gameObject.activeInHierarchy)
                 {
                     EndPanel.transform.Find("Panel").gameObject.SetActive(false);

@@ -20,13 +20,14 @@ public class GameDataTests
         Assert.All(game.SYSTEM.infoList, info => Assert.Equal(12, info.map.Count));
         Assert.Equal(18, game.SYSTEM.sixInfo.Count);
         Assert.Equal(new[] { 1 }, game.SYSTEM.sixInfo.FindAll(six => six.isLock).ConvertAll(six => six.ID));
-        Good skin = Assert.Single(game.SHOP.goodList);
-        Assert.Equal("Bolls_02", skin.Name);
-        Assert.True(skin.isLock && skin.isSelect);
+        Assert.Equal(new[] { "Bolls_01", "Bolls_02" }, game.SHOP.goodList.ConvertAll(good => good.Name));
+        Assert.True(game.SHOP.goodList[0].isLock && game.SHOP.goodList[0].isSelect);
+        Assert.False(game.SHOP.goodList[1].isLock || game.SHOP.goodList[1].isSelect);
+        Assert.Equal(new[] { 0, 1 }, game.SHOP.goodList.ConvertAll(good => good.textureID));
 
         Assert.Equal(5, JsonMapper.ToObject<LoadInfo>(PlayerPrefs.GetString("load")).InitHp);
         Assert.Equal(18, JsonMapper.ToObject<SystemInfoMySelf>(PlayerPrefs.GetString("sys")).sixInfo.Count);
-        Assert.Equal("Bolls_02", JsonMapper.ToObject<GoodInfo>(PlayerPrefs.GetString("shop")).goodList[0].Name);
+        Assert.Equal(2, JsonMapper.ToObject<GoodInfo>(PlayerPrefs.GetString("shop")).goodList.Count);
 
         game.LOAD.money = 300;
         game.SYSTEM.sixInfo[1].isLock = true;

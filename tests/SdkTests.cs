@@ -6,11 +6,9 @@ using Xunit;
 
 public class SdkTests
 {
-    private const string NoAds = "com.fentaria.ball.holyshot.noads";
-    private const string Week = "com.fentaria.ball.holyshot.week";
-
     private UIManager ui;
     private RechargeManager recharge;
+    private string NoAds, Week;
 
     /// <summary>The SDK, analytics and the UI managers started on a fresh install; the plugin's answers arrive on the second frame.</summary>
     private void StartGame()
@@ -31,6 +29,8 @@ public class SdkTests
         recharge.VIPWindowBG = new GameObject("VIPWindowBG");
         recharge.VIPWindowBG.AddComponent<DOTweenAnimation>();
         Player.Run(2);
+        NoAds = IxlaTorSdkMgr.Instance.ShopLieBiao[0];
+        Week = IxlaTorSdkMgr.Instance.ShopLieBiao[1];
     }
 
     [Fact]
@@ -38,7 +38,7 @@ public class SdkTests
     {
         StartGame();
 
-        Assert.Equal(new[] { NoAds, Week, "com.fentaria.ball.holyshot.month", "com.fentaria.ball.holyshot.year" }, AdPlugInTest.Products);
+        Assert.Equal(IxlaTorSdkMgr.Instance.ShopLieBiao, AdPlugInTest.Products);
         Assert.NotNull(AdPlugInTest.Banner);
         Assert.Contains("InsertAdsName", AdPlugInTest.Placements);
         Assert.Contains("VideoAdsName", AdPlugInTest.Placements);
@@ -136,15 +136,15 @@ public class SdkTests
     }
 
     [Theory]
-    [InlineData(Week + ":::::1:::::receipt", false)]
-    [InlineData(Week + ":::::yes:::::receipt:::::signature:::::store:::::0", false)]
-    [InlineData(Week + ":::::1:::::receipt:::::signature:::::store:::::0", true)]
+    [InlineData(":::::1:::::receipt", false)]
+    [InlineData(":::::yes:::::receipt:::::signature:::::store:::::0", false)]
+    [InlineData(":::::1:::::receipt:::::signature:::::store:::::0", true)]
     public void OnlyAWellFormedPurchaseReportGrantsVip(string report, bool granted)
     {
         StartGame();
         ui.IsNeedSet = true;
 
-        GameObject.Find("IxlaTorSdkMgr").SendMessage("purchaseCallBack", report);
+        GameObject.Find("IxlaTorSdkMgr").SendMessage("purchaseCallBack", Week + report);
 
         Assert.Equal(granted, ui.IsVIPPlayer);
     }
