@@ -142,6 +142,7 @@ public class BallTriiger : MonoBehaviour
     {
         GameConfig gameConfig = TipManager.GameManager.FindMapConfigById(TipManager.GameManager.Map);
         Grade grade = gameConfig.FindGradeById(TipManager.GameManager.grade);
+        isHavingMontionBall = false;
         for (int i = 0; i < grade.ballList.Count; i++)
         {
 
@@ -149,10 +150,6 @@ public class BallTriiger : MonoBehaviour
             {
                 isHavingMontionBall = true;
                 TipManager.GameManager.Obs.GetChild(i - 2).gameObject.AddComponent<AnimBall>();
-            }
-            else
-            {
-                isHavingMontionBall = false;
             }
         }
     }

@@ -182,7 +182,7 @@ public class CameraManagerTest : MonoBehaviour
         {
             // The step rate is the ball's vertical speed times the gain, but never below 4 per
             // second. Lerp clamps t to 1, so time_down above 1 only holds the end pose longer.
-            m_LerpDownTimer = Mathf.Min(3, m_LerpDownTimer + Time.deltaTime * Mathf.Max(4, BallManager.VelotiyY * BallVelotiyY_K_DOwn));
+            m_LerpDownTimer = Mathf.Min(time_down, m_LerpDownTimer + Time.deltaTime * Mathf.Max(4, BallManager.VelotiyY * BallVelotiyY_K_DOwn));
             // The lerp runs from the pose saved on the previous frame, so it eases out instead of
             // moving in a straight line.
             m_Rotation.eulerAngles = Vector3.Lerp(m_SavedRotation, m_CameraStartRotation, m_LerpDownTimer);
@@ -193,8 +193,7 @@ public class CameraManagerTest : MonoBehaviour
 
         }
 
-        // Exact float equality: the state only returns to Idle once the Min(3, ...) clamp lands
-        // exactly on time_down, which in practice means time_down is 3.
+        // The timer is clamped to time_down above, so it lands on it exactly when the descent ends.
         if (m_LerpDownTimer == time_down)
         {
             IsMoving        = false;

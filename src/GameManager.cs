@@ -370,11 +370,9 @@ public class GameManager : MonoBehaviour
             }
             int loginCount = PlayerPrefs.GetInt("LoginCount");
             loginCount++;
-            // The counter is written back only below 2, so it stays at 1 and every later same-day
-            // launch sends the event again.
-            if (loginCount >= 2) {
+            if (loginCount == 2) {
                 Analytics.Instance.sendTenjing("Firstday_Twice");
-            }else
+            }
             PlayerPrefs.SetInt("LoginCount", loginCount);
         }
     }
@@ -1235,7 +1233,7 @@ public class GameManager : MonoBehaviour
             });
         });
         //标记该关卡已经通过
-        SYSTEM.infoList[Map - 1].map[grade].isLock = true;
+        SYSTEM.infoList[Map - 1].map[grade - 1].isLock = true;
         SAVE_JSON();
     }
 

@@ -36,8 +36,8 @@ public class TestManager : MonoBehaviour {
             if (Physics.Raycast(ray_, out hit_))
             {
                 // The ball is reported without a MeshCollider lookup, so it reads "NULL" in blue;
-                // every other hit is shown in red and must carry a MeshRenderer, MeshCollider and
-                // MeshFilter, or the lookups throw.
+                // every other hit is shown in red, with "NULL" where it has no MeshCollider, and
+                // must carry a MeshRenderer and MeshFilter, or the lookups throw.
                 if (hit_.collider.gameObject.name.Equals("ball"))
                 {
                     string message_ = "name:" + hit_.collider.gameObject.name + "\ntransfrom:" + hit_.collider.gameObject.transform.localPosition
@@ -56,7 +56,7 @@ public class TestManager : MonoBehaviour {
                     string message_ = "name:" + hit_.collider.gameObject.name + "\ntransfrom:" + hit_.collider.gameObject.transform.localPosition
                    + "\nroation:" + new Vector3(hit_.collider.gameObject.transform.eulerAngles.x, hit_.collider.gameObject.transform.eulerAngles.y, hit_.collider.gameObject.transform.eulerAngles.z)
                    + "\nscale:" + hit_.collider.gameObject.transform.localScale + "\nmaterial:" + hit_.collider.gameObject.GetComponent<MeshRenderer>().material.name
-                  + "\nMeshCollider:" + hit_.collider.gameObject.GetComponent<MeshCollider>().sharedMesh.name
+                  + "\nMeshCollider:" + (hit_.collider.gameObject.GetComponent<MeshCollider>() != null ? hit_.collider.gameObject.GetComponent<MeshCollider>().sharedMesh.name : "NULL")
                   + "\nFilter:" + hit_.collider.gameObject.GetComponent<MeshFilter>().mesh.name;
                     GUIStyle styleTest_ = new GUIStyle();
                     styleTest_.normal.background = null;    //设置背景填充  

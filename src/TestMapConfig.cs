@@ -49,10 +49,10 @@ public class TestMapConfig : MonoBehaviour {
         id.gameObject.SetActive(true);
         // Example: Map 3 and grade 5 give "第3 章||第5关".
         id.text = "第" + TipManager.GameManager.Map + " 章" + "||第" + TipManager.GameManager.grade + "关";
-        // Writes the field's displayed Text child rather than InputField.text, and SaveBtnOnClik
-        // reads that same child.
-        Mapnum.transform.Find("Text").GetComponent<Text>().text = TipManager.GameManager.Map.ToString();
-        Gradenum.transform.Find("Text").GetComponent<Text>().text=TipManager.GameManager.grade.ToString();
+        // Writes InputField.text, which the field shows and keeps when it is focused, and
+        // SaveBtnOnClik reads it back.
+        Mapnum.text = TipManager.GameManager.Map.ToString();
+        Gradenum.text=TipManager.GameManager.grade.ToString();
     }
 
     /// <summary>
@@ -61,8 +61,8 @@ public class TestMapConfig : MonoBehaviour {
     private void SaveBtnOnClik()
     {
         // int.Parse throws on empty or non-numeric text, so both fields need digits.
-        int map = int.Parse(Mapnum.transform.Find("Text").GetComponent<Text>().text);
-        int grade = int.Parse(Gradenum.transform.Find("Text").GetComponent<Text>().text);
+        int map = int.Parse(Mapnum.text);
+        int grade = int.Parse(Gradenum.text);
         TipManager.GameManager.Map_Grade_Config_Test(map, grade);
     }
 }

@@ -176,9 +176,9 @@ public class TouchManager : MonoBehaviour
                 if (isStartDragMyself)
                 {
                     BallDragTimer += Time.deltaTime;
-                    // LineEffectTimer is reset on press and grows per drag event, so holding still
-                    // while dragging lets BallDragTimer pull ahead by 2 seconds and cancels the
-                    // pending move.
+                    // Both timers are reset on press and LineEffectTimer grows per drag event, so
+                    // holding still while dragging lets BallDragTimer pull ahead by 2 seconds and
+                    // cancels the pending move.
                     if (BallDragTimer - LineEffectTimer >= 2f)
                     {
                         TipManager.BallManager.BallStayEffectContro();
@@ -190,6 +190,8 @@ public class TouchManager : MonoBehaviour
                 {
                     isStartDrage = true;
                     LineEffectTimer = 0f;
+                    BallDragTimer = 0f;
+                    isNeedMove = true;
                     pe = EventType.MouseDown;
 
                     RaycastHit hit;
@@ -313,14 +315,13 @@ public class TouchManager : MonoBehaviour
                     //结束的时候
                     ismousetimer = false;
 
-                    isNeedMove = true;
+                    isStartDragMyself = false;
 
 
                     // Only a press that began near the ball and was followed by a drag marks the
                     // drag as ended.
                     if (pe == EventType.MouseDrag && isQiYonng)
                     {
-                        isStartDragMyself = false;
                         isDragEnd = true;
                         TipManager.BallManager.MyDragEndForHPInterval = true;
                     }

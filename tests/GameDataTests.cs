@@ -1,5 +1,7 @@
+using System.Reflection;
 using LitJson;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class GameDataTests
@@ -69,5 +71,26 @@ public class GameDataTests
 
         Assert.Equal(map, game.Map);
         Assert.Equal(grade, game.grade);
+    }
+
+    [Fact]
+    public void AGameSavedAtGradeSevenResumesInTheSecondPairOfItsChapter()
+    {
+        Launch.Fresh();
+        PlayerPrefs.SetInt("GuideOne", 1);
+        PlayerPrefs.SetInt("isNeedRemanberLevel", 1);
+        PlayerPrefs.SetInt("Map", 2);
+        PlayerPrefs.SetInt("Grade", 7);
+        PlayerPrefs.SetInt("SaveHP", 3);
+        ChallangeModeCon levels = new GameObject("SixBtnPanel").AddComponent<ChallangeModeCon>();
+        UIManager ui = new GameObject("Canvas").AddComponent<UIManager>();
+        typeof(UIManager).GetField("levelProcessImage", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ui, new GameObject("LevelSlider").AddComponent<Image>());
+        GameManager game = Launch.GameManager();
+
+        game.FastStartGame();
+
+        Assert.Equal(4, levels.SixId);
+        Assert.Equal(7, game.grade);
+        Assert.Equal(3, game.hp_count);
     }
 }

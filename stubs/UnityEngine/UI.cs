@@ -136,6 +136,7 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
+        public string text = "";
     }
 
     public class ScrollRect : UIBehaviour
