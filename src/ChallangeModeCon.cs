@@ -52,14 +52,13 @@ public class ChallangeModeCon : MonoBehaviour
     private void Start()
     {
 
-        // Stops at the first bat entry whose isLock is false and returns from Start. In that case
-        // InitSix is skipped and the level panel is not drawn here.
+        // Stops at the first bat entry whose isLock is false; the level panel is drawn either way.
         for (int i = 0; i < TipManager.GameManager.SYSTEM.batInfo.Count; i++)
         {
             if (!TipManager.GameManager.SYSTEM.batInfo[i].isLock)
             {
                 BatModeNumber = i;
-                return;
+                break;
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
@@ -79,13 +80,13 @@ public class GiftOnline : MonoBehaviour
             //取得玩家最后一次上线日期
             string lastOnLineDay = PlayerPrefs.GetString("LastDay");
 
-            System.DateTime dtLastOnLine = System.DateTime.Parse(lastOnLineTime);
-            System.DateTime dtLastOnLineDay = System.DateTime.Parse(lastOnLineDay);
+            System.DateTime dtLastOnLine = System.DateTime.Parse(lastOnLineTime, CultureInfo.InvariantCulture);
+            System.DateTime dtLastOnLineDay = System.DateTime.Parse(lastOnLineDay, CultureInfo.InvariantCulture);
 
             // The claim time is stored as two strings, a long time and a short date, so the date
             // of one is joined to the time of day of the other to rebuild the claim moment. Both
-            // are written and parsed with the current culture, so a culture change between runs
-            // can make Parse throw.
+            // are written and parsed with the invariant culture, so a culture change between runs
+            // still reads them.
             System.DateTime dtLastGet = dtLastOnLineDay.Date + dtLastOnLine.TimeOfDay;
             // Whole seconds since the last claim. A clock set back before the claim gives a
             // negative value, which falls into the countdown branch with more than offest seconds
@@ -165,8 +166,8 @@ public class GiftOnline : MonoBehaviour
         gift.GetComponent<Button>().interactable = false;
         // These two keys are what Start reads after a restart. Without them the countdown would
         // reset to claimable on every launch.
-        PlayerPrefs.SetString("LastTime", System.DateTime.Now.ToLongTimeString()); //玩家领取时的时间
-        PlayerPrefs.SetString("LastDay", System.DateTime.Now.ToShortDateString());
+        PlayerPrefs.SetString("LastTime", System.DateTime.Now.ToString("T", CultureInfo.InvariantCulture)); //玩家领取时的时间
+        PlayerPrefs.SetString("LastDay", System.DateTime.Now.ToString("d", CultureInfo.InvariantCulture));
         endPanelGift.transform.GetChild(0).gameObject.SetActive(true);
         endPanelGift.transform.GetComponent<DOTweenAnimation>().DOPause();
         gift.transform.GetChild(0).gameObject.SetActive(true);
@@ -194,8 +195,8 @@ public class GiftOnline : MonoBehaviour
         endPanelGift.GetComponent<Button>().interactable = false;
         guidePanelGift.GetComponent<Button>().interactable = false;
         gift.GetComponent<Button>().interactable = false;
-        PlayerPrefs.SetString("LastTime", System.DateTime.Now.ToLongTimeString()); //玩家领取时的时间
-        PlayerPrefs.SetString("LastDay", System.DateTime.Now.ToShortDateString());
+        PlayerPrefs.SetString("LastTime", System.DateTime.Now.ToString("T", CultureInfo.InvariantCulture)); //玩家领取时的时间
+        PlayerPrefs.SetString("LastDay", System.DateTime.Now.ToString("d", CultureInfo.InvariantCulture));
         endPanelGift.transform.GetChild(0).gameObject.SetActive(true);
         endPanelGift.transform.GetComponent<DOTweenAnimation>().DOPause();
         gift.transform.GetChild(0).gameObject.SetActive(true);
@@ -219,8 +220,8 @@ public class GiftOnline : MonoBehaviour
         endPanelGift.GetComponent<Button>().interactable = false;
         guidePanelGift.GetComponent<Button>().interactable = false;
         gift.GetComponent<Button>().interactable = false;
-        PlayerPrefs.SetString("LastTime", System.DateTime.Now.ToLongTimeString()); //玩家领取时的时间
-        PlayerPrefs.SetString("LastDay", System.DateTime.Now.ToShortDateString());
+        PlayerPrefs.SetString("LastTime", System.DateTime.Now.ToString("T", CultureInfo.InvariantCulture)); //玩家领取时的时间
+        PlayerPrefs.SetString("LastDay", System.DateTime.Now.ToString("d", CultureInfo.InvariantCulture));
         endPanelGift.transform.GetChild(0).gameObject.SetActive(true);
         endPanelGift.transform.GetComponent<DOTweenAnimation>().DOPause();
         gift.transform.GetChild(0).gameObject.SetActive(true);
@@ -230,8 +231,7 @@ public class GiftOnline : MonoBehaviour
         totalTime = offest;//间隔时间
         TipManager.GameManager.LOAD.TimeOnLine = offest;
         TipManager.GameManager.SAVE_JSON();
-        // Coins fly from the end-panel button, not the guide-panel one.
-        CoinFlyTweer._instance.FlyCoinFunc(300, endPanelGift.transform, false);//金币飘起动画
+        CoinFlyTweer._instance.FlyCoinFunc(300, guidePanelGift.transform, false);//金币飘起动画
         isStart = true; //开始倒计时
 
         Analytics.Instance.Send("Button_2:Time_Gift");

@@ -107,17 +107,14 @@ public class ShopManager : MonoBehaviour, IPointerClickHandler
     /// Re-reads the displayed prices every frame so the public price fields match the labels.
     /// </summary>
     private void Update() {
-        // Stops if any one label shows "full", so the other two public prices also stop updating
-        // once one prop hits its cap.
-        if (Prop_Hp_Price.text == "full" || 
-            Prop_Bomb_Price.text == "full" || 
-            Prop_ReliveProbability_Price.text == "full") {
-            return;
-        }
+        // A label showing "full" keeps its last price; the other two go on updating.
         // int.Parse throws on any label text that is neither "full" nor a plain integer.
-        ShopHPPrice = int.Parse(Prop_Hp_Price.text + string.Empty);
-        ShopBombPrice = int.Parse(Prop_Bomb_Price.text + string.Empty);
-        ShopReliveProbabilityPrice = int.Parse(Prop_ReliveProbability_Price.text);
+        if (Prop_Hp_Price.text != "full")
+            ShopHPPrice = int.Parse(Prop_Hp_Price.text + string.Empty);
+        if (Prop_Bomb_Price.text != "full")
+            ShopBombPrice = int.Parse(Prop_Bomb_Price.text + string.Empty);
+        if (Prop_ReliveProbability_Price.text != "full")
+            ShopReliveProbabilityPrice = int.Parse(Prop_ReliveProbability_Price.text);
     }
     /// <summary>
     /// Lazily cached lookup; InitShop reads the shop_ball field directly and relies on this getter
@@ -317,6 +314,10 @@ public class ShopManager : MonoBehaviour, IPointerClickHandler
         }
         for (int i = 0; i < Shop_BG.transform.childCount; i++) {
             Shop_BG.transform.GetChild(i).GetChild(0).transform.gameObject.SetActive(false);//把所有皮肤外面的蒙版关掉
+            for (int j = 0; j < TipManager.GameManager.SHOP.goodList.Count; j++) {
+                if (Shop_BG.transform.GetChild(i).name.Equals(TipManager.GameManager.SHOP.goodList[j].Name) && TipManager.GameManager.SHOP.goodList[j].isSelect)
+                    Shop_BG.transform.GetChild(i).GetChild(0).gameObject.SetActive(true);
+            }
         }
         // Matches UI children to saved goods by GameObject name; a child with no matching good
         // keeps its default sprite and mask.
@@ -642,7 +643,7 @@ public class ShopManager : MonoBehaviour, IPointerClickHandler
                                 }
                             }
                             for (int j = 0; j < Shop_BG.transform.childCount; j++) {
-                                Shop_BG.transform.GetChild(j).GetChild(1).transform.gameObject.SetActive(false);
+                                Shop_BG.transform.GetChild(j).GetChild(0).transform.gameObject.SetActive(false);
                             }
                             break;
                     }

@@ -60,8 +60,8 @@ public class SliderManager : MonoBehaviour, IBeginDragHandler, IEndDragHandler
         for (int i = 0; i < rect.content.transform.childCount; i++)
         {
             // Page i sits at width*i/(contentWidth-viewWidth); e.g. with 4 pages of 100 that is
-            // i*100/300, giving 0, 0.33, 0.67, 1. A single child makes the divisor 0.
-            posList.Add(scrollRectRect.rect.width * i / sum2);
+            // i*100/300, giving 0, 0.33, 0.67, 1. A single child makes the divisor 0 and sits at 0.
+            posList.Add(sum2 > 0 ? scrollRectRect.rect.width * i / sum2 : 0);
         }
     }
 

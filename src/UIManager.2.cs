@@ -309,9 +309,9 @@ public partial class UIManager : MonoBehaviour
 
         VIPGiftButton.gameObject.SetActive(false);
         EndPanelVIPGiftButton.gameObject.SetActive(false);
-        // Same 500 coins from the end panel button. This path leaves isNeedVIPCoin unchanged.
+        // Same 500 coins from the end panel button.
         CoinFlyTweer._instance.FlyCoinFunc(500, EndPanelVIPGiftButton.transform, false);
-        
+        PlayerPrefs.SetInt("isNeedVIPCoin", 0);
     }
     private void OnBecam() {
         o = 1;
@@ -745,14 +745,14 @@ public partial class UIManager : MonoBehaviour
         if (TipManager.GameManager.isDisableShake)
         {
             TipManager.GameManager.isDisableShake = false;
-            MainPanel.transform.Find("Shake").GetComponent<DOTweenAnimation>().DOPlayBackwards();
-            MainPanel.transform.Find("Shake_").GetComponent<DOTweenAnimation>().DORestart();
+            MainPanel.transform.Find("Shake").GetComponent<DOTweenAnimation>().DORestart();
+            MainPanel.transform.Find("Shake_").GetComponent<DOTweenAnimation>().DOPlayBackwards();
         }
         else
         {
             TipManager.GameManager.isDisableShake = true;
-            MainPanel.transform.Find("Shake").GetComponent<DOTweenAnimation>().DORestart();
-            MainPanel.transform.Find("Shake_").GetComponent<DOTweenAnimation>().DOPlayBackwards();
+            MainPanel.transform.Find("Shake").GetComponent<DOTweenAnimation>().DOPlayBackwards();
+            MainPanel.transform.Find("Shake_").GetComponent<DOTweenAnimation>().DORestart();
         }
     }
 

@@ -457,9 +457,8 @@ public partial class UIManager : MonoBehaviour
             {
                 if (TipManager.GameManager.IsBasKetBallLeftORRight)
                 {
-                    // Basketball levels aim above the hoop on either side; the left/right case
-                    // also adds 500 on X in world units before the point goes to screen space.
-                    BombBoomPosition = Camera.main.WorldToScreenPoint(bottle.transform.position + new Vector3(-1.2f, 4.6f, 0) + new Vector3(500, 0, 0));
+                    // Basketball levels aim above the hoop on either side.
+                    BombBoomPosition = Camera.main.WorldToScreenPoint(bottle.transform.position + new Vector3(-1.2f, 4.6f, 0));
                 }
                 else
                 {

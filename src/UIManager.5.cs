@@ -451,7 +451,7 @@ public partial class UIManager : MonoBehaviour
         if (isSucessEndPanel)
         {
             yield return new WaitForSeconds(0.6f);
-            if(PlayerPrefs.GetInt("GuideTwo") == 0 || PlayerPrefs.GetInt("GuideTwo") == 0)
+            if(PlayerPrefs.GetInt("GuideTwo") == 0 || PlayerPrefs.GetInt("GuideOne") == 0)
             {
             }
             else if (IsClickLookTrippleCoinButton)

@@ -48,13 +48,12 @@ public partial class UIManager : MonoBehaviour
         Analytics.Instance.Send("Ads_02:BigEnd(all)");
         int count_enAds = PlayerPrefs.GetInt("count_evn");
         // This counter grows by 5 per end screen. Once it has reached 30 (seven end screens from
-        // 0), a BigEnd_Time event is sent. The stored value is reset to 0, but the local value is
-        // not, so 35 is written straight afterwards. The event then fires again on every following
-        // end screen.
+        // 0), a BigEnd_Time event is sent and the count starts again from 0, before this screen's
+        // 5 is added.
         if (count_enAds >= 30)
         {
             Analytics.Instance.Send("Ads_02:BigEnd_Time");
-            PlayerPrefs.SetInt("count_evn", 0);
+            count_enAds = 0;
         }
         count_enAds += 5;
         PlayerPrefs.SetInt("count_evn", count_enAds);
@@ -116,13 +115,10 @@ public partial class UIManager : MonoBehaviour
 
             var firstDayCount = PlayerPrefs.GetInt("FirstDayCount");
             firstDayCount++;
-            // At the 10th same-day end screen, the Firstday_10 event is sent and the counter stops
-            // being saved. It stays at 9, so every later end screen that day sends the event
-            // again.
-            if (firstDayCount >= 10)
+            // At the 10th same-day end screen, the Firstday_10 event is sent once.
+            if (firstDayCount == 10)
                 Analytics.Instance.sendTenjing("Firstday_10");
-            else
-                PlayerPrefs.SetInt("FirstDayCount", firstDayCount);
+            PlayerPrefs.SetInt("FirstDayCount", firstDayCount);
         }
 
         int x_startDay = PlayerPrefs.GetInt("startDay");
@@ -656,10 +652,9 @@ public partial class UIManager : MonoBehaviour
 
             var firstDayCount = PlayerPrefs.GetInt("FirstDayCount");
             firstDayCount++;
-            if (firstDayCount >= 10)
+            if (firstDayCount == 10)
                 Analytics.Instance.sendTenjing("Firstday_10");
-            else
-                PlayerPrefs.SetInt("FirstDayCount", firstDayCount);
+            PlayerPrefs.SetInt("FirstDayCount", firstDayCount);
         }
         //过关即进入结算面板的地方
 
@@ -668,7 +663,7 @@ public partial class UIManager : MonoBehaviour
         if (count_enAds >= 30)
         {
             Analytics.Instance.Send("Ads_02:BigEnd_Time");
-            PlayerPrefs.SetInt("count_evn", 0);
+            count_enAds = 0;
         }
 
         count_enAds += 5;

@@ -376,13 +376,14 @@ public partial class UIManager : MonoBehaviour
 
         // ReadPixels must run after rendering finishes, or it captures an incomplete frame.
         yield return new WaitForEndOfFrame();
-        // Holds the full screen in RGB24, with no alpha. The texture is never destroyed here.
+        // Holds the full screen in RGB24, with no alpha. It is destroyed once encoded.
         Texture2D texture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
         texture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         texture.Apply();
         yield return 0;
         // Encodes as PNG though the file name ends in .jpg.
         byte[] bytes = texture.EncodeToPNG(); //把图片的格式转换成png
+        Destroy(texture);
         File.WriteAllBytes(sspath, bytes);     //把图片保存到本地
     }
     /// <summary>

@@ -53,7 +53,7 @@ public partial class UIManager : MonoBehaviour
     public void endPanel3TimesBtnAnim()
     {
         endThreeRewardBtn.localScale = Vector3.one;
-        if (PlayerPrefs.GetInt("GuideTwo") == 0 || PlayerPrefs.GetInt("GuideTwo") == 0)
+        if (PlayerPrefs.GetInt("GuideTwo") == 0 || PlayerPrefs.GetInt("GuideOne") == 0)
         {
             if (endPanelTween != null)
             {

@@ -15,4 +15,21 @@ public static class Launch
     {
         return new GameObject("GameManager").AddComponent<GameManager>();
     }
+
+    /// <summary>The object at the path under root, made with any missing objects on the way, as the scene would hold it.</summary>
+    public static GameObject Child(GameObject root, string path)
+    {
+        Transform current = root.transform;
+        foreach (string name in path.Split('/'))
+        {
+            Transform next = current.Find(name);
+            if (next == null)
+            {
+                next = new GameObject(name).transform;
+                next.SetParent(current);
+            }
+            current = next;
+        }
+        return current.gameObject;
+    }
 }
