@@ -193,7 +193,7 @@ namespace TallaFen.Tools.IAP
         public static void initBannerAndInterstitial(int bannerPosition = BANNER_POS_BOTTOM)// 0: bottom, 1:top
 		{
             AndroidJavaClass ajc = getAndroidJavaClass();
-            ajc.CallStatic("initBannerAndInterstitial", 1);
+            ajc.CallStatic("initBannerAndInterstitial", bannerPosition);
 		}
 
         /// <summary>
