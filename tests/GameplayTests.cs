@@ -10,9 +10,7 @@ public class GameplayTests
     {
         Launch.Fresh();
         GameObject manager = new GameObject("BallManager");
-        GameObject ball = new GameObject("Ball");
-        ball.transform.SetParent(manager.transform);
-        Rigidbody ballBody = ball.AddComponent<Rigidbody>();
+        Rigidbody ballBody = Launch.Child(manager, "Ball").AddComponent<Rigidbody>();
         BallManager balls = manager.AddComponent<BallManager>();
         Rigidbody clone = new GameObject("CloneBall").AddComponent<Rigidbody>();
         balls.CloneBall.Add(clone.gameObject);
@@ -29,20 +27,15 @@ public class GameplayTests
         Launch.Fresh();
         GameManager game = Launch.GameManager();
         Player.Frame();
-        GameObject scene = new GameObject("Scene");
-        scene.transform.SetParent(game.transform);
-        GameObject obs = new GameObject("Obs");
-        obs.transform.SetParent(scene.transform);
-        GameObject moving = new GameObject("Moving");
+        GameObject moving = Launch.Child(game.gameObject, "Scene/Obs/Moving");
         moving.tag = "obs";
         moving.AddComponent<MeshFilter>().sharedMesh = new Mesh { name = "Sphere" };
-        moving.transform.SetParent(obs.transform);
-        new GameObject("Wall").transform.SetParent(obs.transform);
+        Launch.Child(game.gameObject, "Scene/Obs/Wall");
         Grade level = game.FindMapConfigById(game.Map).FindGradeById(game.grade);
         level.ballList.Add(new Ball(BallType.Obs, Vector3.zero, Vector3.zero, Vector3.one, null, null, null, true, true, DOTweenAnimationType.LocalMove, 1, Vector3.zero, Ease.Linear, false, Portal.None, false, Vector3.zero, Vector3.zero));
         level.ballList.Add(new Ball(BallType.Obs, Vector3.zero, Vector3.zero, Vector3.one, null, null, null, false, false, DOTweenAnimationType.LocalMove, 1, Vector3.zero, Ease.Linear, false, Portal.None, false, Vector3.zero, Vector3.zero));
         GameObject player = new GameObject("Ball");
-        new GameObject("Par_guangquan").transform.SetParent(player.transform);
+        Launch.Child(player, "Par_guangquan");
         player.AddComponent<Rigidbody>();
         BallTriiger trigger = player.AddComponent<BallTriiger>();
 
