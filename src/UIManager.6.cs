@@ -239,7 +239,9 @@ public partial class UIManager : MonoBehaviour
         if (IxlaTorSdkMgr.Instance.IsAdsReady(IxlaTorSdkMgr.Instance.InsertAdsName[0], 0))
         {
             IxlaTorSdkMgr.Instance.PlayAds(IxlaTorSdkMgr.Instance.InsertAdsName[0], 0);
-            // Audio is muted and time frozen while the ad plays. InterADSCallBack undoes both.
+            // Audio is muted and time frozen while the ad plays. InterADSCallBack undoes both,
+            // giving back the player's own sound setting.
+            audioTypeBeforeInterADS = TipManager.GameManager.audioType;
             TipManager.GameManager.audioType = AudioType.Mute; //广告生命周期，无声
             isSucessLookInterADS = true;
             Time.timeScale = 0;
@@ -283,7 +285,7 @@ public partial class UIManager : MonoBehaviour
     private void InterADSCallBack()
     {
         TipManager.BallManager.IsChangeOut = false;
-        TipManager.GameManager.audioType = AudioType.Nomal;
+        TipManager.GameManager.audioType = audioTypeBeforeInterADS;
         Time.timeScale = 1;
     }
 

@@ -51,6 +51,7 @@ public partial class UIManager : MonoBehaviour {
     public float ScreenHeight_Half;
     private Image alphaAnim;
     private Animator animator;
+    private AudioType audioTypeBeforeInterADS;
     private GameObject BackMusic;
     private Button BallSkinBtn;
     private Button BallSkinExitButton;
