@@ -308,16 +308,16 @@ public class GameManager : MonoBehaviour
             BeginnerTutorial._Bind.isTanskDone[2] = true;
 
             int day = PlayerPrefs.GetInt("Day");
-            int mount = PlayerPrefs.GetInt("Mouth");
+            int month = PlayerPrefs.GetInt("Mouth");
             int year = PlayerPrefs.GetInt("Year");
             int dayNow = System.DateTime.Now.Day;
-            int mountNow = System.DateTime.Now.Month;
+            int monthNow = System.DateTime.Now.Month;
             int yearNow = System.DateTime.Now.Year;
             // Day count approximates a year as 365 days and a month as 30, so differences across
             // month or year ends are off; for example Jan 31 to Feb 1 counts as 0 days here
             // (1*30+31 vs 2*30+1 = 61 both).
-            int AllDayNow = yearNow * 365 + mountNow * 30 + dayNow;
-            int AllDay = year * 365 + mount * 30 + day;
+            int AllDayNow = yearNow * 365 + monthNow * 30 + dayNow;
+            int AllDay = year * 365 + month * 30 + day;
             int DayDiffer = AllDayNow - AllDay;
             // A gap of 1 sends event_login_2; the event suffix is always the gap plus one. A gap
             // of 2 sends nothing here and only sets isTheSendDay.
@@ -354,13 +354,13 @@ public class GameManager : MonoBehaviour
 
         //判断第一次启动是否超过2次，如果不超过需要发送Firstday_Twice.
         int day0 = PlayerPrefs.GetInt("Day");
-        int mount0 = PlayerPrefs.GetInt("Mouth");
+        int month0 = PlayerPrefs.GetInt("Mouth");
         int year0 = PlayerPrefs.GetInt("Year");
         int dayNow0 = System.DateTime.Now.Day;
-        int mountNow0 = System.DateTime.Now.Month;
+        int monthNow0 = System.DateTime.Now.Month;
         int yearNow0 = System.DateTime.Now.Year;
-        int AllDayNow0 = yearNow0 * 365 + mountNow0 * 30 + dayNow0;
-        int AllDay0 = year0 * 365 + mount0 * 30 + day0;
+        int AllDayNow0 = yearNow0 * 365 + monthNow0 * 30 + dayNow0;
+        int AllDay0 = year0 * 365 + month0 * 30 + day0;
         int DayDiffer0 = AllDayNow0 - AllDay0;
         // The stored date is the first-launch date, so this only counts launches on that same day;
         // the second such launch sends Firstday_Twice.

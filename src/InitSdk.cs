@@ -605,7 +605,7 @@ public class IxlaTorSdkMgr : MonoBehaviour
             int isReady = IxlatorIAPSDK.isBigAdAvailableWithPlacement(adsName);
             isAdsReady = isReady == 0 ? false : true;
         }
-        else if (type == 1)
+        else if (type == AdsType.Video)
         {
             int isReady = IxlatorIAPSDK.ifSucFetchIncentivizedVideoWithPlacement(adsName);
             isAdsReady = isReady == 0 ? false : true;
@@ -624,7 +624,7 @@ public class IxlaTorSdkMgr : MonoBehaviour
             Debug.Log("进来拉调用播放插屏广告方法");
             IxlatorIAPSDK.showBigAdWithPlacement(adsName);
         }
-        else if (type == 1)
+        else if (type == AdsType.Video)
         {
             Debug.Log("进来拉调用播放激励视频广告方法");
             IxlatorIAPSDK.showIncentivizedVideoWithPlacement(adsName);

@@ -172,52 +172,52 @@ public class RechargeManager : MonoBehaviour
         Time.timeScale = 1;
         StartCoroutine(Wait_IE());
         CoinFlyTweer._instance.FlyCoinFunc(200, Get500CoinByVedioButton.transform, false);
-        int a = PlayerPrefs.GetInt("Day");//第一天
-        int b = PlayerPrefs.GetInt("Mouth");
-        int c = PlayerPrefs.GetInt("Year");
+        int day = PlayerPrefs.GetInt("Day");//第一天
+        int month = PlayerPrefs.GetInt("Mouth");
+        int year = PlayerPrefs.GetInt("Year");
 
         DateTime data = DateTime.Now;
-        int e = data.Day;//第二  最近的一天
-        int f = data.Month;
-        int g = data.Year;
+        int dayNow = data.Day;//第二  最近的一天
+        int monthNow = data.Month;
+        int yearNow = data.Year;
 
-        int d = g * 365 + f * 30 + e;
-        int d1 = c * 365 + b * 30 + a;
-        int d2 = d - d1;
+        int AllDayNow = yearNow * 365 + monthNow * 30 + dayNow;
+        int AllDay = year * 365 + month * 30 + day;
+        int DayDiffer = AllDayNow - AllDay;
 
-        int day = PlayerPrefs.GetInt("DayVale");
-        if (d2 > day)
+        int lastCoverDay = PlayerPrefs.GetInt("DayVale");
+        if (DayDiffer > lastCoverDay)
         {
             Analytics.Instance.Send("Process_1:Cover");
-            PlayerPrefs.SetInt("DayVale", d2);
+            PlayerPrefs.SetInt("DayVale", DayDiffer);
         }
 
         Analytics.Instance.Send("Ads_02:Shop_Video");
-        if (d2 == 0)
+        if (DayDiffer == 0)
         {
             Analytics.Instance.Send("Video:Day:1001:Shop_Video");
         }
-        else if (d2 == 1)
+        else if (DayDiffer == 1)
         {
             Analytics.Instance.Send("Video:Day:2001:Shop_Video");
         }
-        else if (d2 == 2)
+        else if (DayDiffer == 2)
         {
             Analytics.Instance.Send("Video:Day:3001:Shop_Video");
         }
-        else if (d2 == 3)
+        else if (DayDiffer == 3)
         {
             Analytics.Instance.Send("Video:Day:4001:Shop_Video");
         }
-        else if (d2 == 4)
+        else if (DayDiffer == 4)
         {
             Analytics.Instance.Send("Video:Day:5001:Shop_Video");
         }
-        else if (d2 == 5)
+        else if (DayDiffer == 5)
         {
             Analytics.Instance.Send("Video:Day:6001:Shop_Video");
         }
-        else if (d2 == 6)
+        else if (DayDiffer == 6)
         {
             Analytics.Instance.Send("Video:Day:7001:Shop_Video");
         }
@@ -382,18 +382,18 @@ public class RechargeManager : MonoBehaviour
     public void BuySuccess(string pItemID, bool pSucceded, string pCurrencyName, string pRecipt, string pSignature, bool pRestoreFlag)
     {
         Debug.Log("进来啦 初始化回掉");
-        int a = PlayerPrefs.GetInt("Day");//第一天
-        int b = PlayerPrefs.GetInt("Mouth");
-        int c = PlayerPrefs.GetInt("Year");
+        int day = PlayerPrefs.GetInt("Day");//第一天
+        int month = PlayerPrefs.GetInt("Mouth");
+        int year = PlayerPrefs.GetInt("Year");
 
         DateTime data = DateTime.Now;
-        int e = data.Day;//第二  最近的一天
-        int f = data.Month;
-        int g = data.Year;
+        int dayNow = data.Day;//第二  最近的一天
+        int monthNow = data.Month;
+        int yearNow = data.Year;
 
-        int d = g * 365 + f * 30 + e;
-        int d1 = c * 365 + b * 30 + a;
-        int d2 = d - d1;
+        int AllDayNow = yearNow * 365 + monthNow * 30 + dayNow;
+        int AllDay = year * 365 + month * 30 + day;
+        int DayDiffer = AllDayNow - AllDay;
         switch (pItemID)
         {
             case "com.fentaria.ball.holyshot.noads":
@@ -409,7 +409,7 @@ public class RechargeManager : MonoBehaviour
                 IxlaTorSdkMgr.Instance.UpdateAdsState();
                 Analytics.Instance.sendTenjing("event_PURCHASE_PRICE_3");
                 Analytics.Instance.Send("Shop:No_Ads");
-                Analytics.Instance.Send("Shop:PurchaseTime:No_Ads:100" + (d2 + 1));
+                Analytics.Instance.Send("Shop:PurchaseTime:No_Ads:100" + (DayDiffer + 1));
                 break;
 
             case "com.fentaria.ball.holyshot.week":

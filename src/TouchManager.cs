@@ -362,7 +362,7 @@ public class TouchManager : MonoBehaviour
                             float temp = 0f;
 
                             //使用Unitdistance 与按下时间计算出最终的值
-                            temp = UnitVal_distance * Unitdistance + (MaxTime / 2 - (float)mouseTime) * Unittime;
+                            temp = UnitVal_distance * Unitdistance + (MaxTime / 2 - mouseTime) * Unittime;
 
                             // Long holds can drive the value negative, so it is floored at zero.
                             if (temp <= 0) temp = 0f;

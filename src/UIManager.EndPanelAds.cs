@@ -103,12 +103,13 @@ public partial class UIManager : MonoBehaviour
         // The day index treats every year as 365 days and every month as 30 days. Differences
         // across month or year boundaries are therefore approximate. For example, Jan 31 to Feb 1
         // gives (2*30+1)-(1*30+31) = 0, not 1.
-        int k = now_Year * 365 + now_Mouth * 30 + now_Day;
-        int f = count_fY * 365 + count_fM * 30 + count_fD;
-        // c counts days since the stored Day/Mouth/Year, so 0 means the same day as that stored
-        // date. The key name "Mouth" is used as it stands and must match wherever it is written.
-        int c = k - f;
-        if (c == 0)
+        int AllDayNow = now_Year * 365 + now_Mouth * 30 + now_Day;
+        int AllDay = count_fY * 365 + count_fM * 30 + count_fD;
+        // DayDiffer counts days since the stored Day/Mouth/Year, so 0 means the same day as that
+        // stored date. The key name "Mouth" is used as it stands and must match wherever it is
+        // written.
+        int DayDiffer = AllDayNow - AllDay;
+        if (DayDiffer == 0)
         {
             if (!PlayerPrefs.HasKey("FirstDayCount"))
                 PlayerPrefs.SetInt("FirstDayCount", 0);
@@ -218,7 +219,7 @@ public partial class UIManager : MonoBehaviour
     /// <returns>true 能够获取， false不能够获取</returns>
     private bool IsGetAdsInfo()
     {
-        if (IxlaTorSdkMgr.Instance.IsAdsReady(IxlaTorSdkMgr.Instance.VideoAdsName[0], 1))
+        if (IxlaTorSdkMgr.Instance.IsAdsReady(IxlaTorSdkMgr.Instance.VideoAdsName[0], AdsType.Video))
             return true;
 
         return false;
@@ -255,22 +256,22 @@ public partial class UIManager : MonoBehaviour
             int now_Day = DateTime.Now.Day;
             int now_Mouth = DateTime.Now.Month;
             int now_Year = DateTime.Now.Year;
-            int k = now_Year * 365 + now_Mouth * 30 + now_Day;
-            int f = count_fY * 365 + count_fM * 30 + count_fD;
-            int c = k - f;
-            if (c == 0)
+            int AllDayNow = now_Year * 365 + now_Mouth * 30 + now_Day;
+            int AllDay = count_fY * 365 + count_fM * 30 + count_fD;
+            int DayDiffer = AllDayNow - AllDay;
+            if (DayDiffer == 0)
                 Analytics.Instance.Send("ADS:Day:1001:BigEnd");
-            else if (c == 1)
+            else if (DayDiffer == 1)
                 Analytics.Instance.Send("ADS:Day:2001:BigEnd");
-            else if (c == 2)
+            else if (DayDiffer == 2)
                 Analytics.Instance.Send("ADS:Day:3001:BigEnd");
-            else if (c == 3)
+            else if (DayDiffer == 3)
                 Analytics.Instance.Send("ADS:Day:4001:BigEnd");
-            else if (c == 4)
+            else if (DayDiffer == 4)
                 Analytics.Instance.Send("ADS:Day:5001:BigEnd");
-            else if (c == 5)
+            else if (DayDiffer == 5)
                 Analytics.Instance.Send("ADS:Day:6001:BigEnd");
-            else if (c == 6)
+            else if (DayDiffer == 6)
                 Analytics.Instance.Send("ADS:Day:7001:BigEnd");
         }
         else
@@ -303,11 +304,11 @@ public partial class UIManager : MonoBehaviour
         // pressed last decides which reward is granted.
         IxlaTorSdkMgr.Instance.OnBackVideoAdsFinish = EndPanelLookVedioCallBack;
         IxlaTorSdkMgr.Instance.OnBackVideoAdsFail = EndPanelLookVedioFailCallBack;
-        if (IxlaTorSdkMgr.Instance.IsAdsReady(IxlaTorSdkMgr.Instance.VideoAdsName[0], 1))
+        if (IxlaTorSdkMgr.Instance.IsAdsReady(IxlaTorSdkMgr.Instance.VideoAdsName[0], AdsType.Video))
         {
             TipManager.GameManager.audioType = AudioType.Mute;
             Time.timeScale = 0;
-            IxlaTorSdkMgr.Instance.PlayAds(IxlaTorSdkMgr.Instance.VideoAdsName[0], 1);
+            IxlaTorSdkMgr.Instance.PlayAds(IxlaTorSdkMgr.Instance.VideoAdsName[0], AdsType.Video);
         }
         else
         {
@@ -329,32 +330,32 @@ public partial class UIManager : MonoBehaviour
         int now_Day = DateTime.Now.Day;
         int now_Mouth = DateTime.Now.Month;
         int now_Year = DateTime.Now.Year;
-        int k = now_Year * 365 + now_Mouth * 30 + now_Day;
-        int f = count_fY * 365 + count_fM * 30 + count_fD;
-        int c = k - f;
+        int AllDayNow = now_Year * 365 + now_Mouth * 30 + now_Day;
+        int AllDay = count_fY * 365 + count_fM * 30 + count_fD;
+        int DayDiffer = AllDayNow - AllDay;
 
         // DayVale holds the highest day offset already reported. The Cover event is sent once for
         // each new day on which a reward video is finished.
-        int c_1 = PlayerPrefs.GetInt("DayVale");
-        if (c > c_1)
+        int lastCoverDay = PlayerPrefs.GetInt("DayVale");
+        if (DayDiffer > lastCoverDay)
         {
             Analytics.Instance.Send("Process_1:Cover");
-            PlayerPrefs.SetInt("DayVale", c);
+            PlayerPrefs.SetInt("DayVale", DayDiffer);
         }
 
-        if (c == 0)
+        if (DayDiffer == 0)
             Analytics.Instance.Send("Video:Day:1001:Lottery_Video");
-        else if (c == 1)
+        else if (DayDiffer == 1)
             Analytics.Instance.Send("Video:Day:2001:Lottery_Video");
-        else if (c == 2)
+        else if (DayDiffer == 2)
             Analytics.Instance.Send("Video:Day:3001:Lottery_Video");
-        else if (c == 3)
+        else if (DayDiffer == 3)
             Analytics.Instance.Send("Video:Day:4001:Lottery_Video");
-        else if (c == 4)
+        else if (DayDiffer == 4)
             Analytics.Instance.Send("Video:Day:5001:Lottery_Video");
-        else if (c == 5)
+        else if (DayDiffer == 5)
             Analytics.Instance.Send("Video:Day:6001:Lottery_Video");
-        else if (c == 6)
+        else if (DayDiffer == 6)
             Analytics.Instance.Send("Video:Day:7001:Lottery_Video");
         Analytics.Instance.Send("Ads_02:TripleCoin");
         TipManager.GameManager.audioType = AudioType.Nomal;
@@ -391,11 +392,11 @@ public partial class UIManager : MonoBehaviour
         Analytics.Instance.Send("Button_2:Game_Video");
         IxlaTorSdkMgr.Instance.OnBackVideoAdsFinish = BallSkinPanelLookVedioCallBack;
         IxlaTorSdkMgr.Instance.OnBackVideoAdsFail = BallSkinPanelLookVedioFailCallBack;
-        if (IxlaTorSdkMgr.Instance.IsAdsReady(IxlaTorSdkMgr.Instance.VideoAdsName[0], 1))
+        if (IxlaTorSdkMgr.Instance.IsAdsReady(IxlaTorSdkMgr.Instance.VideoAdsName[0], AdsType.Video))
         {
             TipManager.GameManager.audioType = AudioType.Mute;
             Time.timeScale = 0;
-            IxlaTorSdkMgr.Instance.PlayAds(IxlaTorSdkMgr.Instance.VideoAdsName[0], 1);
+            IxlaTorSdkMgr.Instance.PlayAds(IxlaTorSdkMgr.Instance.VideoAdsName[0], AdsType.Video);
         }
         else
         {
@@ -416,30 +417,30 @@ public partial class UIManager : MonoBehaviour
         int now_Day = DateTime.Now.Day;
         int now_Mouth = DateTime.Now.Month;
         int now_Year = DateTime.Now.Year;
-        int k = now_Year * 365 + now_Mouth * 30 + now_Day;
-        int f = count_fY * 365 + count_fM * 30 + count_fD;
-        int c = k - f;
+        int AllDayNow = now_Year * 365 + now_Mouth * 30 + now_Day;
+        int AllDay = count_fY * 365 + count_fM * 30 + count_fD;
+        int DayDiffer = AllDayNow - AllDay;
 
-        int c_1 = PlayerPrefs.GetInt("DayVale");
-        if (c > c_1)
+        int lastCoverDay = PlayerPrefs.GetInt("DayVale");
+        if (DayDiffer > lastCoverDay)
         {
             Analytics.Instance.Send("Process_1:Cover");
-            PlayerPrefs.SetInt("DayVale", c);
+            PlayerPrefs.SetInt("DayVale", DayDiffer);
         }
 
-        if (c == 0)
+        if (DayDiffer == 0)
             Analytics.Instance.Send("Video:Day:1001:Lottery_Video");
-        else if (c == 1)
+        else if (DayDiffer == 1)
             Analytics.Instance.Send("Video:Day:2001:Lottery_Video");
-        else if (c == 2)
+        else if (DayDiffer == 2)
             Analytics.Instance.Send("Video:Day:3001:Lottery_Video");
-        else if (c == 3)
+        else if (DayDiffer == 3)
             Analytics.Instance.Send("Video:Day:4001:Lottery_Video");
-        else if (c == 4)
+        else if (DayDiffer == 4)
             Analytics.Instance.Send("Video:Day:5001:Lottery_Video");
-        else if (c == 5)
+        else if (DayDiffer == 5)
             Analytics.Instance.Send("Video:Day:6001:Lottery_Video");
-        else if (c == 6)
+        else if (DayDiffer == 6)
             Analytics.Instance.Send("Video:Day:7001:Lottery_Video");
         Analytics.Instance.Send("Ads_02:Lottery_Video");
         TipManager.GameManager.audioType = AudioType.Nomal;
@@ -644,10 +645,10 @@ public partial class UIManager : MonoBehaviour
         int now_Day = DateTime.Now.Day;
         int now_Mouth = DateTime.Now.Month;
         int now_Year = DateTime.Now.Year;
-        int k = now_Year * 365 + now_Mouth * 30 + now_Day;
-        int f = count_fY * 365 + count_fM * 30 + count_fD;
-        int c = k - f;
-        if (c == 0)
+        int AllDayNow = now_Year * 365 + now_Mouth * 30 + now_Day;
+        int AllDay = count_fY * 365 + count_fM * 30 + count_fD;
+        int DayDiffer = AllDayNow - AllDay;
+        if (DayDiffer == 0)
         {
             if (!PlayerPrefs.HasKey("FirstDayCount"))
                 PlayerPrefs.SetInt("FirstDayCount", 0);

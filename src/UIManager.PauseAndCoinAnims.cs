@@ -592,10 +592,10 @@ public partial class UIManager : MonoBehaviour
         // reports reaches this class's handlers.
         IxlaTorSdkMgr.Instance.OnBackVideoAdsFinish = CallBackByVideo_;
         IxlaTorSdkMgr.Instance.OnBackVideoAdsFail = Fail_CallBackByVideo_;
-        if (IxlaTorSdkMgr.Instance.IsAdsReady(IxlaTorSdkMgr.Instance.VideoAdsName[0],1))
+        if (IxlaTorSdkMgr.Instance.IsAdsReady(IxlaTorSdkMgr.Instance.VideoAdsName[0], AdsType.Video))
         {
             TipManager.GameManager.audioType = AudioType.Mute;
-            IxlaTorSdkMgr.Instance.PlayAds(IxlaTorSdkMgr.Instance.VideoAdsName[0], 1);
+            IxlaTorSdkMgr.Instance.PlayAds(IxlaTorSdkMgr.Instance.VideoAdsName[0], AdsType.Video);
             // Time is frozen while the ad plays; both callbacks set timeScale back to 1.
             Time.timeScale = 0;
 
@@ -640,39 +640,39 @@ public partial class UIManager : MonoBehaviour
 
         // Approximate day count using 365-day years and 30-day months, so month ends can give
         // jumps or repeats: 31 Jan then 1 Feb differs by 0, not 1.
-        int newValue = (newYear * 365) + (newMouth * 30) + (newDay);
-        int oldValue = (year * 365) + (mouth * 30) + (day);
+        int AllDayNow = (newYear * 365) + (newMouth * 30) + (newDay);
+        int AllDay = (year * 365) + (mouth * 30) + (day);
         // Days since the stored date; with no stored date the keys read 0 and this is the whole
         // current value.
-        int prevalue = newValue - oldValue;
-        int prevalue2 = PlayerPrefs.GetInt("DayVale");
+        int DayDiffer = AllDayNow - AllDay;
+        int lastCoverDay = PlayerPrefs.GetInt("DayVale");
         // DayVale only ever grows here, so the Cover event is sent once per new maximum day gap.
-        if (prevalue > prevalue2)
+        if (DayDiffer > lastCoverDay)
         {
             Analytics.Instance.Send("Process_1:Cover");
-            PlayerPrefs.SetInt("DayVale", prevalue);
+            PlayerPrefs.SetInt("DayVale", DayDiffer);
         }
 
         // Only gaps 0 through 6 map to a per-day event; larger or negative gaps send nothing.
-        if (prevalue == 0)
+        if (DayDiffer == 0)
         {
             Analytics.Instance.Send("Video:Day:1001:Continue");
-        }else if (prevalue == 1)
+        }else if (DayDiffer == 1)
         {
             Analytics.Instance.Send("Video:Day:2001:Continue");
-        }else if (prevalue == 2)
+        }else if (DayDiffer == 2)
         {
             Analytics.Instance.Send("Video:Day:3001:Continue");
-        }else if (prevalue == 3)
+        }else if (DayDiffer == 3)
         {
             Analytics.Instance.Send("Video:Day:4001:Continue");
-        }else if (prevalue == 4)
+        }else if (DayDiffer == 4)
         {
             Analytics.Instance.Send("Video:Day:5001:Continue");
-        }else if (prevalue == 5)
+        }else if (DayDiffer == 5)
         {
             Analytics.Instance.Send("Video:Day:6001:Continue");
-        }else if (prevalue == 6)
+        }else if (DayDiffer == 6)
         {
             Analytics.Instance.Send("Video:Day:7001:Continue");
         }
