@@ -89,8 +89,8 @@ public class DrawLine : MonoBehaviour {
 
     public delegate void DrawCallBack ();
 
-    private void SetYourFautrue (DrawCallBack a) {
-        a ();
+    private void InvokeDrawCallBack (DrawCallBack callBack) {
+        callBack ();
     }
 
     #endregion

@@ -769,7 +769,7 @@ public class GameManager : MonoBehaviour
     /// 当前关卡的星数
     /// </summary>
     /// <returns></returns>
-    public int NoNameFunction() {
+    public int GetCurGradeStarCount() {
         // Chapters and grades are 1-based, so both are shifted to index the 0-based lists.
         return SYSTEM.infoList[Map - 1].map[grade - 1].startCount;
     }

@@ -95,7 +95,7 @@ public class PauseManager : MonoBehaviour
     {
         TipManager.BallManager.IsChangeOut = true;
     }
-    private IEnumerator Cold(float time)
+    private IEnumerator CoolDownSendAnalytics_Resume(float time)
     {
         yield return new WaitForSeconds(time);
         TipManager.UIManager.isSendAnalytics_Resume = true;

@@ -327,12 +327,12 @@ public partial class UIManager : MonoBehaviour
     {
         // Labels show the six level numbers of the current group: with SixId = 3 they read 13
         // through 18. SixId 0 would give negative labels.
-        text1.text = (1 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
-        text2.text = (2 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
-        text3.text = (3 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
-        text4.text = (4 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
-        text5.text = (5 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
-        text6.text = (6 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
+        levelSliderText1.text = (1 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
+        levelSliderText2.text = (2 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
+        levelSliderText3.text = (3 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
+        levelSliderText4.text = (4 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
+        levelSliderText5.text = (5 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
+        levelSliderText6.text = (6 + (ChallangeModeCon._instance.SixId - 1) * 6).ToString();
         // When no level position is kept, the bar is reset to its start fill; otherwise the
         // previous fill is left in place.
         if(PlayerPrefs.GetInt("isNeedRemanberLevel") == 0)
@@ -716,12 +716,12 @@ public partial class UIManager : MonoBehaviour
 
     void updateEndPanelSlider()
     {
-        endPanelText1.text = text1.text;
-        endPanelText2.text = text2.text;
-        endPanelText3.text = text3.text;
-        endPanelText4.text = text4.text;
-        endPanelText5.text = text5.text;
-        endPanelText6.text = text6.text;
+        endPanelText1.text = levelSliderText1.text;
+        endPanelText2.text = levelSliderText2.text;
+        endPanelText3.text = levelSliderText3.text;
+        endPanelText4.text = levelSliderText4.text;
+        endPanelText5.text = levelSliderText5.text;
+        endPanelText6.text = levelSliderText6.text;
         endPanelLevelSliderImage.fillAmount = levelProcessImage.fillAmount;
     }
     /// <summary>

@@ -752,17 +752,17 @@ public partial class UIManager : MonoBehaviour
         isCanClickPauseButton = false;
     }
 
-    private IEnumerator Cold(float time)
+    private IEnumerator CoolDownSendAnalytics(float time)
     {
         yield return new WaitForSeconds(time);
         isSendAnalytics = true;
     }
-    private IEnumerator Cold1(float time)
+    private IEnumerator CoolDownSendAnalytics_R(float time)
     {
         yield return new WaitForSeconds(time);
         isSendAnalytics_R = true;
     }
-    private IEnumerator Cold2(float time)
+    private IEnumerator CoolDownSendAnalytics_C(float time)
     {
         yield return new WaitForSeconds(time);
         isSendAnalytics_C = true;

@@ -31,16 +31,16 @@ public partial class UIManager : MonoBehaviour
         ribbonList2.Add(this.transform.Find("EndPanel/ribbonRoot/ribbon2"));
         ribbonList2.Add(this.transform.Find("EndPanel/ribbonRoot/ribbon3"));
         ribbonList2.Add(this.transform.Find("EndPanel/ribbonRoot/ribbon4"));
-        // Audio starts muted and OnBecam sets it back to Nomal 0.5 s later, so sounds triggered
-        // during the first setup frames stay silent.
+        // Audio starts muted and EndStartMute sets it back to Nomal 0.5 s later, so sounds
+        // triggered during the first setup frames stay silent.
         TipManager.GameManager.audioType = AudioType.Mute;      
         TipManager.SoundManager.PlayBGM();
         UpdateUiInfo(UIState.All, 0, string.Empty);
         StartPanel_Text.text = PlayerPrefs.GetInt("BestScore").ToString();
         Double_Btn.transform.gameObject.SetActive(false);
-        // Called by name, so renaming OnBecam silently stops audio from ever being switched back
-        // on.
-        Invoke("OnBecam", 0.5f);
+        // Called by name, so renaming EndStartMute silently stops audio from ever being switched
+        // back on.
+        Invoke("EndStartMute", 0.5f);
         IsProbabilityOrVedioRelive =true;
         IsHaveLookVedioRelive = true;
         RewardUI.SetActive(false);
@@ -313,8 +313,8 @@ public partial class UIManager : MonoBehaviour
         CoinFlyTweer._instance.FlyCoinFunc(500, EndPanelVIPGiftButton.transform, false);
         PlayerPrefs.SetInt("isNeedVIPCoin", 0);
     }
-    private void OnBecam() {
-        o = 1;
+    private void EndStartMute() {
+        startMuteOver = 1;
         TipManager.GameManager.audioType = AudioType.Nomal;
     }
     /*锁

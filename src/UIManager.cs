@@ -225,7 +225,7 @@ public partial class UIManager : MonoBehaviour {
     private GameObject MainPanelShopHintImage;
     private Button MapSelectedExitButton;
     private Transform nomalBtn;
-    private int o;
+    private int startMuteOver;
     private Transform optionImg;
     private Transform optionImg1;
     private GameObject Pause_1;
@@ -299,12 +299,12 @@ public partial class UIManager : MonoBehaviour {
     private ScrollRect TermsRect;
     private GameObject TermsWindow;
     private GameObject TermsWindowOcclusion;
-    private Text text1;
-    private Text text2;
-    private Text text3;
-    private Text text4;
-    private Text text5;
-    private Text text6;
+    private Text levelSliderText1;
+    private Text levelSliderText2;
+    private Text levelSliderText3;
+    private Text levelSliderText4;
+    private Text levelSliderText5;
+    private Text levelSliderText6;
     private Button TopBtn;
     private DOTweenAnimation TopBtnAnim;
     private Button VedioBtn;
@@ -470,12 +470,12 @@ public partial class UIManager : MonoBehaviour {
 
         levelProcessBG = GamePanel.transform.Find("LevelSlider/LevelProcess").GetComponent<Image>();
         levelProcessImage = GamePanel.transform.Find("LevelSlider/LevelProcessSlider").GetComponent<Image>();
-        text1 = GamePanel.transform.Find("LevelSlider/Text").GetComponent<Text>();
-        text2 = GamePanel.transform.Find("LevelSlider/Text (1)").GetComponent<Text>();
-        text3 = GamePanel.transform.Find("LevelSlider/Text (2)").GetComponent<Text>();
-        text4 = GamePanel.transform.Find("LevelSlider/Text (3)").GetComponent<Text>();
-        text5 = GamePanel.transform.Find("LevelSlider/Text (4)").GetComponent<Text>();
-        text6 = GamePanel.transform.Find("LevelSlider/Text (5)").GetComponent<Text>();
+        levelSliderText1 = GamePanel.transform.Find("LevelSlider/Text").GetComponent<Text>();
+        levelSliderText2 = GamePanel.transform.Find("LevelSlider/Text (1)").GetComponent<Text>();
+        levelSliderText3 = GamePanel.transform.Find("LevelSlider/Text (2)").GetComponent<Text>();
+        levelSliderText4 = GamePanel.transform.Find("LevelSlider/Text (3)").GetComponent<Text>();
+        levelSliderText5 = GamePanel.transform.Find("LevelSlider/Text (4)").GetComponent<Text>();
+        levelSliderText6 = GamePanel.transform.Find("LevelSlider/Text (5)").GetComponent<Text>();
 
         endPanelLevelSliderBG = EndPanel.transform.Find("EndLevelSlider/SliderBG").GetComponent<Image>();
         endPanelLevelSliderImage = EndPanel.transform.Find ("EndLevelSlider/SliderImage").GetComponent<Image>();
