@@ -151,7 +151,7 @@ public class GameManager : MonoBehaviour
     private Transform ball;
     private Transform bottle;
     private Transform obs;
-    private int k = 0;
+    private int obsIndex = 0;
     private Transform scene;
     private Transform plane;
     private GameObject TailEffect;
@@ -674,7 +674,7 @@ public class GameManager : MonoBehaviour
         comb_count = 0;
         TipManager.UIManager.UpdateUiInfo(UIState.All, 0);
         TipManager.UIManager.MadeRewardGrade(RewardType.Hide);
-        k = 0;
+        obsIndex = 0;
         for (int i = 0; i < Obs.childCount; i++)
         {
             Obs.transform.GetChild(i).gameObject.SetActive(false);
@@ -1060,7 +1060,7 @@ public class GameManager : MonoBehaviour
         TipManager.BottleManager.IsHollowBall = true;
         TipManager.BottleManager.IsAreadlyBingo = false;
         TipManager.BallManager.rigidbody.isKinematic = false;
-        k = 0;
+        obsIndex = 0;
         config = FindMapConfigById(Map);
         Grade g = config.FindGradeById(grade);
         // Levels with moving or portal pieces are not rebuilt here; the coroutine stops before
@@ -1110,7 +1110,7 @@ public class GameManager : MonoBehaviour
         {
             obs.transform.GetChild(i).gameObject.SetActive(false);
         }
-        k = 0;
+        obsIndex = 0;
         config = FindMapConfigById(Map);
         Grade g = config.FindGradeById(grade);
         ConfigDate(g, false);
@@ -1184,7 +1184,7 @@ public class GameManager : MonoBehaviour
                 #endregion
 
 
-                k = 0;
+                obsIndex = 0;
                 if (Map > LOAD.Page)
                 {
                     LOAD.Page = Map;
@@ -1254,9 +1254,9 @@ public class GameManager : MonoBehaviour
     /// <summary>
     /// 对关卡经行配置
     /// </summary>
-    /// <param name="f">关卡文件对象</param>
+    /// <param name="gradeConfig">关卡文件对象</param>
     /// <param name="isLoadingAngin">是否重新加载关卡</param>
-    private GameObject[] ConfigDate(Grade f, bool isLoadingAngin)
+    private GameObject[] ConfigDate(Grade gradeConfig, bool isLoadingAngin)
     {
         // Rebuilds one level from its config; shake lists and clone balls are cleared first so
         // nothing carries over from the previous level.
@@ -1271,51 +1271,51 @@ public class GameManager : MonoBehaviour
             shakeList.RemoveAt(i);
             shakePosList.RemoveAt(i);
         }
-        // Obstacle entries fill Obs children in order through k, so a level needs no more Obs
-        // entries than Obs has children, and k must be 0 before the call.
-        for (int i = 0; i < f.ballList.Count; i++)
+        // Obstacle entries fill Obs children in order through obsIndex, so a level needs no more
+        // Obs entries than Obs has children, and obsIndex must be 0 before the call.
+        for (int i = 0; i < gradeConfig.ballList.Count; i++)
         {
-            switch (f.ballList[i].type)
+            switch (gradeConfig.ballList[i].type)
             {
                 case BallType.Ball:
                     #region 小球数据配置
-                    ball.transform.GetChild(0).localPosition = new Vector3(f.ballList[i].transfrom.x, f.ballList[i].transfrom.y, 0);
+                    ball.transform.GetChild(0).localPosition = new Vector3(gradeConfig.ballList[i].transfrom.x, gradeConfig.ballList[i].transfrom.y, 0);
                     BallTriiger._instance.MotionRigidbody();
                     TipManager.BallManager.ControllerEffect(true);
-                    ball.transform.GetChild(0).transform.rotation = Quaternion.Euler(f.ballList[i].rotation);
-                    ball.transform.GetChild(0).transform.localScale = f.ballList[i].scale;
-                    if (f.ballList[i].PhysicMaterial != null)
+                    ball.transform.GetChild(0).transform.rotation = Quaternion.Euler(gradeConfig.ballList[i].rotation);
+                    ball.transform.GetChild(0).transform.localScale = gradeConfig.ballList[i].scale;
+                    if (gradeConfig.ballList[i].PhysicMaterial != null)
                     {
-                        ball.transform.GetChild(0).GetComponent<CapsuleCollider>().material = f.ballList[i].PhysicMaterial;
+                        ball.transform.GetChild(0).GetComponent<CapsuleCollider>().material = gradeConfig.ballList[i].PhysicMaterial;
                     }
                     #endregion
                     break;
                 case BallType.Bottle:
                     #region 魔力瓶数据配置
-                    bottle.transform.GetChild(0).localPosition = new Vector3(f.ballList[i].transfrom.x, f.ballList[i].transfrom.y, f.ballList[i].transfrom.z);
-                    bottle.transform.GetChild(0).transform.rotation = Quaternion.Euler(f.ballList[i].rotation);
-                    bottle.transform.GetChild(0).transform.localScale = f.ballList[i].scale;
-                    bottle.transform.GetChild(0).GetComponent<MeshRenderer>().material = f.ballList[i].material;
-                    if (f.ballList[i].PhysicMaterial != null)
+                    bottle.transform.GetChild(0).localPosition = new Vector3(gradeConfig.ballList[i].transfrom.x, gradeConfig.ballList[i].transfrom.y, gradeConfig.ballList[i].transfrom.z);
+                    bottle.transform.GetChild(0).transform.rotation = Quaternion.Euler(gradeConfig.ballList[i].rotation);
+                    bottle.transform.GetChild(0).transform.localScale = gradeConfig.ballList[i].scale;
+                    bottle.transform.GetChild(0).GetComponent<MeshRenderer>().material = gradeConfig.ballList[i].material;
+                    if (gradeConfig.ballList[i].PhysicMaterial != null)
                     {
-                        bottle.transform.GetChild(0).GetComponent<MeshCollider>().material = f.ballList[i].PhysicMaterial;
+                        bottle.transform.GetChild(0).GetComponent<MeshCollider>().material = gradeConfig.ballList[i].PhysicMaterial;
                     }
-                    if (f.ballList[i].isMotion)//运动方式
+                    if (gradeConfig.ballList[i].isMotion)//运动方式
                     {
                         wayState = BallRaway.Montion;
                         bottle.transform.GetChild(0).DOPause();
-                        bottle.transform.GetChild(0).gameObject.transform.localPosition = f.ballList[i].sPostion;
-                        bottle.transform.GetChild(0).DOLocalMove(f.ballList[i].tPostion, f.ballList[i].Duration, false).SetLoops(-1, LoopType.Yoyo).SetEase(f.ballList[i].ease);
+                        bottle.transform.GetChild(0).gameObject.transform.localPosition = gradeConfig.ballList[i].sPostion;
+                        bottle.transform.GetChild(0).DOLocalMove(gradeConfig.ballList[i].tPostion, gradeConfig.ballList[i].Duration, false).SetLoops(-1, LoopType.Yoyo).SetEase(gradeConfig.ballList[i].ease);
                     }
                     else
                     {
                         bottle.transform.GetChild(0).DOPause();
                     }
-                        if (f.ballList[i].filter != null)
+                        if (gradeConfig.ballList[i].filter != null)
                     {
-                        bottle.transform.GetChild(0).GetComponent<MeshFilter>().sharedMesh = f.ballList[i].filter;
+                        bottle.transform.GetChild(0).GetComponent<MeshFilter>().sharedMesh = gradeConfig.ballList[i].filter;
                     }
-                    if (f.ballList[i].meshCollider != null)
+                    if (gradeConfig.ballList[i].meshCollider != null)
                     {
                         // The container type comes from its mesh name, and each type sets its own
                         // trigger colliders, opening box and face pose; an unknown name leaves the
@@ -1335,7 +1335,7 @@ public class GameManager : MonoBehaviour
                                 bottle.GetChild(0).GetChild(2).GetComponent<BoxCollider>().enabled = false;
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().enabled = true;
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().isTrigger = true;
-                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = f.ballList[i].meshCollider;
+                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = gradeConfig.ballList[i].meshCollider;
                                 bottle.transform.GetChild(0).GetChild(0).GetComponent<CapsuleCollider>().center = new Vector3(-0.98f, 0.85f, 0.17f);
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().center = new Vector3(-0.98f, -1f, 0.17f);
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().center = new Vector3(-0.52f, 2.09f, -0.02f);
@@ -1354,7 +1354,7 @@ public class GameManager : MonoBehaviour
                                 bottle.GetChild(0).GetChild(2).GetComponent<BoxCollider>().enabled = false;
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().enabled = true;
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().isTrigger = true;
-                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = f.ballList[i].meshCollider;
+                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = gradeConfig.ballList[i].meshCollider;
                                 bottle.transform.GetChild(0).GetChild(0).GetComponent<CapsuleCollider>().center = new Vector3(0.02f, 0.85f, 0.17f);
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().center = new Vector3(0.02f, -1f, 0.17f);
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().center = new Vector3(0.52f, 2.09f, -0.02f);
@@ -1371,7 +1371,7 @@ public class GameManager : MonoBehaviour
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().isTrigger = false;
                                 bottle.GetChild(0).GetChild(2).GetComponent<BoxCollider>().enabled = true;
                                 TipManager.BottleManager.isOpen = true;
-                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = f.ballList[i].meshCollider;
+                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = gradeConfig.ballList[i].meshCollider;
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().center = new Vector3(0, 0.43f, 0);
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().size = new Vector3(0.3f, 0.05f, 0.3f);
                                 TipManager.BottleManager.face.transform.localPosition = new Vector3(Mathf.Abs(TipManager.BottleManager.Bottle.localPosition.x) / 600f - 0.005f, 0.33f, -1);
@@ -1389,7 +1389,7 @@ public class GameManager : MonoBehaviour
                                 bottle.transform.GetChild(0).GetChild(0).GetComponent<CapsuleCollider>().isTrigger = false;
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().isTrigger = false;
                                 TipManager.BottleManager.isOpen = true;
-                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = f.ballList[i].meshCollider;
+                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = gradeConfig.ballList[i].meshCollider;
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().center = new Vector3(0f, 0.66f, 0.05f);
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.01f, 0.2f);
                                 break;
@@ -1404,7 +1404,7 @@ public class GameManager : MonoBehaviour
                                 bottle.GetChild(0).GetChild(2).GetComponent<BoxCollider>().enabled = true;
                                 bottle.transform.GetChild(0).GetChild(0).GetComponent<CapsuleCollider>().isTrigger = false;
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().isTrigger = false;
-                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = f.ballList[i].meshCollider;
+                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = gradeConfig.ballList[i].meshCollider;
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().center = new Vector3(0f, 0.13f, 0f);
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().size = new Vector3(0.4f, 0f, 0.56f);
                                 TipManager.BottleManager.face.transform.localPosition = new Vector3(0.044f, 0.705f, -0.923f);
@@ -1422,7 +1422,7 @@ public class GameManager : MonoBehaviour
                                 bottle.transform.GetChild(0).GetChild(0).GetComponent<CapsuleCollider>().isTrigger = false;
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().isTrigger = false;
                                 TipManager.BottleManager.isOpen = true;
-                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = f.ballList[i].meshCollider;
+                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = gradeConfig.ballList[i].meshCollider;
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().center = new Vector3(0f, 0f, 0.05f);
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.01f, 0.2f);
                                 break;
@@ -1437,7 +1437,7 @@ public class GameManager : MonoBehaviour
                                 bottle.transform.GetChild(0).GetChild(0).GetComponent<CapsuleCollider>().isTrigger = false;
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().isTrigger = false;
                                 TipManager.BottleManager.isOpen = true;
-                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = f.ballList[i].meshCollider;
+                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = gradeConfig.ballList[i].meshCollider;
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().center = new Vector3(0f, 0.07f, 0.05f);
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.01f, 0.2f);
                                 TipManager.BottleManager.face.transform.localPosition = new Vector3(0.01f, 0.73f, -0.452f);
@@ -1455,7 +1455,7 @@ public class GameManager : MonoBehaviour
                                 bottle.transform.GetChild(0).GetChild(0).GetComponent<CapsuleCollider>().isTrigger = false;
                                 bottle.transform.GetChild(0).GetChild(1).GetComponent<CapsuleCollider>().isTrigger = false;
                                 TipManager.BottleManager.isOpen = true;
-                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = f.ballList[i].meshCollider;
+                                bottle.transform.GetChild(0).GetComponent<MeshCollider>().sharedMesh = gradeConfig.ballList[i].meshCollider;
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().center = new Vector3(0f, 0.04f, -0.12f);
                                 bottle.transform.GetChild(0).GetChild(2).GetComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 0.01f);
                                 TipManager.BottleManager.face.transform.localPosition = new Vector3(0f, 0f, -0.452f);
@@ -1476,139 +1476,139 @@ public class GameManager : MonoBehaviour
                     break;
                 case BallType.Obs:
                     #region 障碍物数据配置
-                    obs.transform.GetChild(k).gameObject.SetActive(true);
-                    obs.transform.GetChild(k).localPosition = new Vector3(f.ballList[i].transfrom.x, f.ballList[i].transfrom.y, f.ballList[i].transfrom.z);
-                    obs.transform.GetChild(k).transform.rotation = Quaternion.Euler(f.ballList[i].rotation);
-                    obs.transform.GetChild(k).transform.localScale = f.ballList[i].scale;
-                    obs.transform.GetChild(k).GetComponent<MeshRenderer>().material = f.ballList[i].material;
-                    obs.transform.GetChild(k).GetComponent<MeshFilter>().mesh = f.ballList[i].filter;
-                    obs.transform.GetChild(k).GetComponent<MeshCollider>().sharedMesh = f.ballList[i].meshCollider;
-                    obs.transform.GetChild(k).GetComponent<MeshCollider>().inflateMesh = true;
-                    obs.transform.GetChild(k).GetComponent<MeshCollider>().skinWidth = f.ballList[i].meshColliderWidth;
-                    obs.transform.GetChild(k).GetComponent<MeshCollider>().material = null;
-                    if (f.ballList[i].PhysicMaterial != null)
+                    obs.transform.GetChild(obsIndex).gameObject.SetActive(true);
+                    obs.transform.GetChild(obsIndex).localPosition = new Vector3(gradeConfig.ballList[i].transfrom.x, gradeConfig.ballList[i].transfrom.y, gradeConfig.ballList[i].transfrom.z);
+                    obs.transform.GetChild(obsIndex).transform.rotation = Quaternion.Euler(gradeConfig.ballList[i].rotation);
+                    obs.transform.GetChild(obsIndex).transform.localScale = gradeConfig.ballList[i].scale;
+                    obs.transform.GetChild(obsIndex).GetComponent<MeshRenderer>().material = gradeConfig.ballList[i].material;
+                    obs.transform.GetChild(obsIndex).GetComponent<MeshFilter>().mesh = gradeConfig.ballList[i].filter;
+                    obs.transform.GetChild(obsIndex).GetComponent<MeshCollider>().sharedMesh = gradeConfig.ballList[i].meshCollider;
+                    obs.transform.GetChild(obsIndex).GetComponent<MeshCollider>().inflateMesh = true;
+                    obs.transform.GetChild(obsIndex).GetComponent<MeshCollider>().skinWidth = gradeConfig.ballList[i].meshColliderWidth;
+                    obs.transform.GetChild(obsIndex).GetComponent<MeshCollider>().material = null;
+                    if (gradeConfig.ballList[i].PhysicMaterial != null)
                     {
-                        obs.transform.GetChild(k).GetComponent<MeshCollider>().material = f.ballList[i].PhysicMaterial;
+                        obs.transform.GetChild(obsIndex).GetComponent<MeshCollider>().material = gradeConfig.ballList[i].PhysicMaterial;
                     }
 
                     // A rigidbody is added only if one is missing, and it starts kinematic; a
                     // config without a rigidbody removes any the reused child still has.
-                    if (f.ballList[i].isRigidbody && !obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>())
+                    if (gradeConfig.ballList[i].isRigidbody && !obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>())
                     {
                         wayState = BallRaway.Rigidbody;
-                        obs.transform.GetChild(k).gameObject.AddComponent<Rigidbody>();
-                        obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>().isKinematic = true;
-                        obs.transform.GetChild(k).gameObject.GetComponent<MeshCollider>().inflateMesh = true;
-                        obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>().collisionDetectionMode = CollisionDetectionMode.ContinuousDynamic;
-                        gList.Add(obs.transform.GetChild(k).gameObject);
+                        obs.transform.GetChild(obsIndex).gameObject.AddComponent<Rigidbody>();
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>().isKinematic = true;
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<MeshCollider>().inflateMesh = true;
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>().collisionDetectionMode = CollisionDetectionMode.ContinuousDynamic;
+                        gList.Add(obs.transform.GetChild(obsIndex).gameObject);
                     }
-                    else if (!f.ballList[i].isRigidbody)
+                    else if (!gradeConfig.ballList[i].isRigidbody)
                     {
-                        Destroy(obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>());
+                        Destroy(obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>());
                     }
-                    else if (obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>())
+                    else if (obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>())
                     {
-                        obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>().isKinematic = true;
-                        obs.transform.GetChild(k).gameObject.GetComponent<MeshCollider>().inflateMesh = true;
-                        gList.Add(obs.transform.GetChild(k).gameObject);
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>().isKinematic = true;
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<MeshCollider>().inflateMesh = true;
+                        gList.Add(obs.transform.GetChild(obsIndex).gameObject);
                     }
-                    if (f.ballList[i].isPortal)
+                    if (gradeConfig.ballList[i].isPortal)
                     {
-                        obs.transform.GetChild(k).GetChild(0).gameObject.SetActive(true);
-                        switch (f.ballList[i].portal)
+                        obs.transform.GetChild(obsIndex).GetChild(0).gameObject.SetActive(true);
+                        switch (gradeConfig.ballList[i].portal)
                         {
                             case Portal.Entry:
-                                TipManager.BallManager.PortalDoorFunc(obs.transform.GetChild(k).GetChild(0).transform.localPosition);
-                                print(obs.transform.GetChild(k).name);
+                                TipManager.BallManager.PortalDoorFunc(obs.transform.GetChild(obsIndex).GetChild(0).transform.localPosition);
+                                print(obs.transform.GetChild(obsIndex).name);
                                 mode = Mode.Poratl;
                                 break;
                             case Portal.Exit:
-                                TipManager.BallManager.PortalDoorFunc_Exit(obs.transform.GetChild(k).GetChild(0).transform.localPosition + new Vector3(-5, 5.3f, 0));
+                                TipManager.BallManager.PortalDoorFunc_Exit(obs.transform.GetChild(obsIndex).GetChild(0).transform.localPosition + new Vector3(-5, 5.3f, 0));
                                 break;
                             case Portal.None:
                                 break;
                         }
                     }
-                    if (f.ballList[i].isNet)
+                    if (gradeConfig.ballList[i].isNet)
                     {
-                        obs.transform.GetChild(k).GetChild(1).gameObject.transform.localPosition = new Vector3(f.ballList[i].Net_Obj.x, f.ballList[i].Net_Obj.y, 0);
-                        obs.transform.GetChild(k).GetChild(1).gameObject.SetActive(true);
+                        obs.transform.GetChild(obsIndex).GetChild(1).gameObject.transform.localPosition = new Vector3(gradeConfig.ballList[i].Net_Obj.x, gradeConfig.ballList[i].Net_Obj.y, 0);
+                        obs.transform.GetChild(obsIndex).GetChild(1).gameObject.SetActive(true);
                     }
                     // Clone obstacles are set to the ball's depth; they assume the rigidbody above
                     // is present, or the next lines throw.
-                    if (f.ballList[i].isClone)
+                    if (gradeConfig.ballList[i].isClone)
                     {
-                        obs.transform.GetChild(k).transform.localPosition = new Vector3(f.ballList[i].transfrom.x, f.ballList[i].transfrom.y, TipManager.BallManager.Ball.transform.localPosition.z);
-                        obs.transform.GetChild(k).gameObject.GetComponent<MeshCollider>().enabled = true;
-                        if (obs.transform.GetChild(k).GetComponent<CapsuleCollider>() == null)
+                        obs.transform.GetChild(obsIndex).transform.localPosition = new Vector3(gradeConfig.ballList[i].transfrom.x, gradeConfig.ballList[i].transfrom.y, TipManager.BallManager.Ball.transform.localPosition.z);
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<MeshCollider>().enabled = true;
+                        if (obs.transform.GetChild(obsIndex).GetComponent<CapsuleCollider>() == null)
                         {
-                            obs.transform.GetChild(k).gameObject.AddComponent<CapsuleCollider>();
+                            obs.transform.GetChild(obsIndex).gameObject.AddComponent<CapsuleCollider>();
                         }
-                        obs.transform.GetChild(k).gameObject.GetComponent<CapsuleCollider>().sharedMaterial = Resources.Load<PhysicMaterial>("Physical/CloneBall");
-                        obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>().collisionDetectionMode = CollisionDetectionMode.ContinuousDynamic;
-                        obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>().mass = 1.5f;
-                        CloneBallList.Add(f.ballList[i].transfrom);
-                        TipManager.BallManager.CloneBall.Add(obs.transform.GetChild(k).gameObject);
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<CapsuleCollider>().sharedMaterial = Resources.Load<PhysicMaterial>("Physical/CloneBall");
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>().collisionDetectionMode = CollisionDetectionMode.ContinuousDynamic;
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>().mass = 1.5f;
+                        CloneBallList.Add(gradeConfig.ballList[i].transfrom);
+                        TipManager.BallManager.CloneBall.Add(obs.transform.GetChild(obsIndex).gameObject);
 
                         wayState = BallRaway.Clone;
                     }
                     else
                     {
-                        Destroy(obs.transform.GetChild(k).gameObject.GetComponent<CapsuleCollider>());
+                        Destroy(obs.transform.GetChild(obsIndex).gameObject.GetComponent<CapsuleCollider>());
                     }
 
-                    if (f.ballList[i].isConvex)
+                    if (gradeConfig.ballList[i].isConvex)
                     {
-                        obs.transform.GetChild(k).gameObject.GetComponent<MeshCollider>().convex = true;
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<MeshCollider>().convex = true;
                     }
                     else
                     {
-                        obs.transform.GetChild(k).gameObject.GetComponent<MeshCollider>().convex = false;
+                        obs.transform.GetChild(obsIndex).gameObject.GetComponent<MeshCollider>().convex = false;
                     }
                     // Moving rigidbody obstacles are made non-kinematic and locked in Z, so
                     // physics and the tween act on them together.
-                    if (f.ballList[i].isMotion)//运动方式
+                    if (gradeConfig.ballList[i].isMotion)//运动方式
                     {
                         wayState = BallRaway.Montion;
-                        obs.transform.GetChild(k).DOPause();
-                        obs.transform.GetChild(k).gameObject.transform.localPosition = f.ballList[i].sPostion;
-                        obs.transform.GetChild(k).DOLocalMove(f.ballList[i].tPostion, f.ballList[i].Duration, false).SetLoops(-1, LoopType.Yoyo).SetEase(f.ballList[i].ease);
-                        if (f.ballList[i].isRigidbody)
+                        obs.transform.GetChild(obsIndex).DOPause();
+                        obs.transform.GetChild(obsIndex).gameObject.transform.localPosition = gradeConfig.ballList[i].sPostion;
+                        obs.transform.GetChild(obsIndex).DOLocalMove(gradeConfig.ballList[i].tPostion, gradeConfig.ballList[i].Duration, false).SetLoops(-1, LoopType.Yoyo).SetEase(gradeConfig.ballList[i].ease);
+                        if (gradeConfig.ballList[i].isRigidbody)
                         {
-                            obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>().collisionDetectionMode = CollisionDetectionMode.ContinuousDynamic;
+                            obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>().collisionDetectionMode = CollisionDetectionMode.ContinuousDynamic;
                             
-                            obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>().interpolation = RigidbodyInterpolation.None;
+                            obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>().interpolation = RigidbodyInterpolation.None;
 
-                            obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
+                            obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
                             
-                            obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>().isKinematic = false;
-                            obs.transform.GetChild(k).gameObject.GetComponent<MeshCollider>().sharedMaterial = Resources.Load<PhysicMaterial>("Physical/Obs");
-                            obs.transform.GetChild(k).gameObject.GetComponent<Rigidbody>().angularVelocity = new Vector3(1,1,1);
+                            obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>().isKinematic = false;
+                            obs.transform.GetChild(obsIndex).gameObject.GetComponent<MeshCollider>().sharedMaterial = Resources.Load<PhysicMaterial>("Physical/Obs");
+                            obs.transform.GetChild(obsIndex).gameObject.GetComponent<Rigidbody>().angularVelocity = new Vector3(1,1,1);
                         }
                     }
                     // Shaking obstacles are queued and started by a coroutine; each level start
                     // begins another coroutine over the whole list.
-                    if (f.ballList[i].IsMyShake)
+                    if (gradeConfig.ballList[i].IsMyShake)
                     {
                         //先让他全部左右晃动(有盆子那种效果的障碍物)
-                        shakeList.Add(k);
+                        shakeList.Add(obsIndex);
                         shakePosList.Add(i);
-                        StartCoroutine(WaitPlayAni(f));
+                        StartCoroutine(WaitPlayAni(gradeConfig));
                         
                     }
-                    if (f.ballList[i].isRoate)//旋转：判断旋转方向
+                    if (gradeConfig.ballList[i].isRoate)//旋转：判断旋转方向
                     {
                         wayState = BallRaway.Rotate;
-                        obs.transform.GetChild(k).DOPause();//先重置
-                        obs.transform.GetChild(k).DORotate(f.ballList[i].roateRad, f.ballList[i].roateDuration).SetLoops(-1, f.ballList[i].lookType).SetEase(f.ballList[i].ease);//后重写
+                        obs.transform.GetChild(obsIndex).DOPause();//先重置
+                        obs.transform.GetChild(obsIndex).DORotate(gradeConfig.ballList[i].roateRad, gradeConfig.ballList[i].roateDuration).SetLoops(-1, gradeConfig.ballList[i].lookType).SetEase(gradeConfig.ballList[i].ease);//后重写
                     }
                     // Obstacles with no motion and no rotation have their earlier tweens paused,
                     // since Obs children are reused between levels.
-                    if (!f.ballList[i].isMotion && !f.ballList[i].isRoate)
+                    if (!gradeConfig.ballList[i].isMotion && !gradeConfig.ballList[i].isRoate)
                     {
-                        obs.transform.GetChild(k).DOPause();
+                        obs.transform.GetChild(obsIndex).DOPause();
                     }
-                    k++;
+                    obsIndex++;
                     
                     break;
                     #endregion
@@ -1620,13 +1620,13 @@ public class GameManager : MonoBehaviour
     /// Rotates each queued obstacle back and forth toward ShakeEndVector3 over 0.8 seconds, one per
     /// frame.
     /// </summary>
-    IEnumerator WaitPlayAni(Grade f)
+    IEnumerator WaitPlayAni(Grade gradeConfig)
     {
         for (int i = 0; i < shakeList.Count; i++)
         {
             yield return new WaitForSeconds(0);
             obs.transform.GetChild(shakeList[i]).DOPause();
-            obs.transform.GetChild(shakeList[i]).transform.DORotate(f.ballList[shakePosList[i]].ShakeEndVector3, 0.8f).SetLoops(-1, LoopType.Yoyo).SetEase(f.ballList[shakePosList[i]].ease);
+            obs.transform.GetChild(shakeList[i]).transform.DORotate(gradeConfig.ballList[shakePosList[i]].ShakeEndVector3, 0.8f).SetLoops(-1, LoopType.Yoyo).SetEase(gradeConfig.ballList[shakePosList[i]].ease);
         }
     }
     /// <summary>
