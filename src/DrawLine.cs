@@ -5,8 +5,8 @@ using DG.Tweening;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Builds a 200-point curve from the three points in gameOjbet_tran and, while isPlay is set, jumps
-/// the object one point per frame.
+/// Builds a 200-point curve from the three points in controlPoints and, while isPlay is set,
+/// jumps the object one point per frame.
 /// </summary>
 public class DrawLine : MonoBehaviour {
 
@@ -23,25 +23,25 @@ public class DrawLine : MonoBehaviour {
     /// </summary>
     private List<Vector3> point = new List<Vector3> ();
 
-    public static List<Vector3> gameOjbet_tran = new List<Vector3> ();
+    public static List<Vector3> controlPoints = new List<Vector3> ();
 
     /// <summary>
     /// Static index shared by every DrawLine. It must stay in 1..point.Count-1, so point needs at
     /// least two entries while isPlay is set.
     /// </summary>
-    public static int i = 1;
+    public static int pointIndex = 1;
 
     public bool isPlay;
 
     private void Update () {
         if (isPlay) {
 
-            // A Lerp factor of 1 returns point[i] outright, so the motion steps one point per
-            // frame with no blending.
-            transform.position = Vector3.Lerp (point[i - 1], point[i], 1);
-            i++;
-            if (i >= point.Count) {
-                i = 1;
+            // A Lerp factor of 1 returns point[pointIndex] outright, so the motion steps one point
+            // per frame with no blending.
+            transform.position = Vector3.Lerp (point[pointIndex - 1], point[pointIndex], 1);
+            pointIndex++;
+            if (pointIndex >= point.Count) {
+                pointIndex = 1;
             }
         }
 
@@ -52,12 +52,12 @@ public class DrawLine : MonoBehaviour {
     public void Init () {
         point = new List<Vector3> ();
         // The factor i/100 runs from 0 to 1.99, so the second half extrapolates past the end
-        // control point. At i = 100 the point is exactly gameOjbet_tran[2].
+        // control point. At i = 100 the point is exactly controlPoints[2].
         for (int i = 0; i < 200; i++) {
 
             // Requires GetPoint to have filled three entries first, or this index throws.
-            Vector3 vt1 = Vector3.Lerp (gameOjbet_tran[0], gameOjbet_tran[1], i / 100f);
-            Vector3 vt2 = Vector3.Lerp (gameOjbet_tran[1], gameOjbet_tran[2], i / 100f);
+            Vector3 vt1 = Vector3.Lerp (controlPoints[0], controlPoints[1], i / 100f);
+            Vector3 vt2 = Vector3.Lerp (controlPoints[1], controlPoints[2], i / 100f);
             Vector3 vt3 = Vector3.Lerp (vt1, vt2, i / 100f);
 
             point.Add (vt3);
@@ -79,10 +79,10 @@ public class DrawLine : MonoBehaviour {
     /// middle point and vt2 as the end point. Init must run afterwards to rebuild the curve.
     /// </summary>
     public static void GetPoint (Vector3 vt1, Vector3 vt2) {
-        gameOjbet_tran.Clear ();
-        gameOjbet_tran.Add (UIManager.bombPos);
-        gameOjbet_tran.Add (vt1);
-        gameOjbet_tran.Add (vt2);
+        controlPoints.Clear ();
+        controlPoints.Add (UIManager.bombPos);
+        controlPoints.Add (vt1);
+        controlPoints.Add (vt2);
     }
 
     #region RealizeProperty

@@ -473,7 +473,7 @@ public partial class UIManager : MonoBehaviour
             // matching the bomb's fall.
             DrawLine.GetPoint(new Vector3(BombBoomPosition.x, BombBoomPosition.y + ScreenHeight_Half, 0), BombBoomPosition);
             DrawLine._instance.Init();
-            DrawLine.i = 1;
+            DrawLine.pointIndex = 1;
             DrawLine._instance.isPlay = true;
             bombtransfrom.GetComponent<DOTweenAnimation>().DORestart(false);
             // This one-second wait is when the bomb lands; the blast sound, the bottle trigger and

@@ -90,7 +90,7 @@ public class ComponentTests
         DrawLine line = new GameObject("Bomb").AddComponent<DrawLine>();
         DrawLine.GetPoint(new Vector3(0, 10, 0), new Vector3(10, 0, 0));
         line.Init();
-        DrawLine.i = 1;
+        DrawLine.pointIndex = 1;
 
         Player.Frame();
         Assert.Equal(new Vector3(0, 0, 0), line.transform.position);
