@@ -52,16 +52,16 @@ public class SliderManager : MonoBehaviour, IBeginDragHandler, IEndDragHandler
         //  改变内容容器的大小, 这里的内容容器包含了所有需要滑动的内容  
         float contentLen = content.transform.childCount * scrollRectRect.rect.width;//获取滑动内容的长度
         content.sizeDelta = new Vector2(contentLen, scrollRectRect.rect.height);
-        //计算方式 (sum1 - sum2) / (sum1 - sum3)  =  宽度 * i / (sum1 - sum3)  
-        float sum1 = content.rect.width;//滑动内容的宽度
-        float sum3 = scrollRectRect.rect.width;//ScrollRect的宽度
-        float sum2 = sum1 - sum3;
+        //计算方式 (contentWidth - scrollWidth) / (contentWidth - viewWidth)  =  宽度 * i / (contentWidth - viewWidth)  
+        float contentWidth = content.rect.width;//滑动内容的宽度
+        float viewWidth = scrollRectRect.rect.width;//ScrollRect的宽度
+        float scrollWidth = contentWidth - viewWidth;
 
         for (int i = 0; i < rect.content.transform.childCount; i++)
         {
             // Page i sits at width*i/(contentWidth-viewWidth); e.g. with 4 pages of 100 that is
             // i*100/300, giving 0, 0.33, 0.67, 1. A single child makes the divisor 0 and sits at 0.
-            posList.Add(sum2 > 0 ? scrollRectRect.rect.width * i / sum2 : 0);
+            posList.Add(scrollWidth > 0 ? scrollRectRect.rect.width * i / scrollWidth : 0);
         }
     }
 
