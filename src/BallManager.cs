@@ -200,7 +200,7 @@ public class BallManager : MonoBehaviour {
             if (isMove) {
                 rigidbody.velocity = new Vector3(0, 0, 0);
                 Ball.transform.localEulerAngles = new Vector3(0, 0, 0);
-                Ball.transform.localPosition = BallPosCon01();
+                Ball.transform.localPosition = BallPosConWithoutEffect();
             }
             if (isStart) {
                 faceTime += Time.deltaTime;
@@ -290,7 +290,7 @@ public class BallManager : MonoBehaviour {
                         TipManager.GameManager.UpdateThingsPos_IE();
                     }
                 }
-                Ball.transform.localPosition = BallPosCon01();
+                Ball.transform.localPosition = BallPosConWithoutEffect();
                 isMove = true;
 
             }
@@ -320,7 +320,7 @@ public class BallManager : MonoBehaviour {
             Ball.transform.localPosition = BallPosCon();
             TipManager.GameManager.UpdateThingsPos_IE();
         }
-        Ball.transform.localPosition = BallPosCon01();
+        Ball.transform.localPosition = BallPosConWithoutEffect();
         isMove = true;
         IsChangeOut = false;
     }
@@ -547,7 +547,7 @@ public class BallManager : MonoBehaviour {
         }
         return new Vector3(0, 0, 0);
     }
-    public Vector3 BallPosCon01() {
+    public Vector3 BallPosConWithoutEffect() {
         Grade g = TipManager.GameManager.config.FindGradeById(TipManager.GameManager.grade);
         for (int i = 0; i < g.ballList.Count; i++) {
             if (g.ballList[i].type == BallType.Ball) {

@@ -270,7 +270,7 @@ public class GameManager : MonoBehaviour
 
     void Update() {
         if (hp_count <= 0) {
-            TipManager.BallManager.Ball.transform.localPosition = TipManager.BallManager.BallPosCon01();
+            TipManager.BallManager.Ball.transform.localPosition = TipManager.BallManager.BallPosConWithoutEffect();
         }
     }
     /// <summary>

@@ -421,8 +421,8 @@ public partial class UIManager : MonoBehaviour
         // 0.5 turns it 90 degrees. IsGetReward measures the arrow angle from this marker, so the
         // marker and the fill image must keep the same pivot.
         ReliveProbabilityDirectionPosImage.transform.Rotate(new Vector3(0, 0, 0), fillRatio * 180);
-        // The first spin-up phase of ReliveProbabilityFuc1 lasts between 2 and 2.8 seconds,
-        // because the timer drains at half of real time.
+        // The first spin-up phase of ReliveProbabilityFucByTimer lasts between 2 and 2.8
+        // seconds, because the timer drains at half of real time.
         ReliveProbabilityTimer = Random.Range(1f, 1.4f);
     }
 
@@ -520,7 +520,7 @@ public partial class UIManager : MonoBehaviour
     /// ReliveProbabilityRotateMaxSpeed, until the random timer runs out. It then slows by 2 each
     /// frame down to the minimum and waits a fixed 2 seconds before judging.
     /// </summary>
-    private void ReliveProbabilityFuc1()
+    private void ReliveProbabilityFucByTimer()
     {
         if (isReliveProbability)
         {
